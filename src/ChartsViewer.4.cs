@@ -7,11 +7,6 @@ using System.Threading;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
 using System.Drawing;
-using GMap.NET;
-using GMap.NET.MapProviders;
-using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
-using GMap.NET.WindowsForms.ToolTips;
 
 namespace DetectorThinClient
 {

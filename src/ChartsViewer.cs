@@ -14,23 +14,6 @@ namespace DetectorThinClient
     public partial class ChartsViewer : UserControl
     {
         Program owner;
-        private System.Windows.Forms.GroupBox grpBox;
-        private WinChartViewer theChart;
-        private RadioButton rbHistorical;
-        private RadioButton rbOnLine;
-        private ComboBox cmbChartType;
-        private Label label31;
-        private Button btnRefershChart;
-        private Button btnShiftWindowPriv;
-        private Button btnShiftWindowNext;
-        private Label label5;
-        private Label label1;
-        private NumericUpDown LastXDays;
-        private NumericUpDown LastXHoures;
-        private Label label3;
-        private Label label2;
-        private DateTimePicker dtEnddate;
-        private DateTimePicker dtStartTime;
         private int[] colors = new int[10];
         public XYChart c;
         public Trendline trendline_calc;
@@ -40,82 +23,7 @@ namespace DetectorThinClient
         private DateTime std;
         private DateTime end;
         private string parameter;
-        private RadioButton rbHistoryChart;
-        private RadioButton rbOnLineChart;
-        private Label lblLoadingMsg;
-        private CheckBox cbFollowProcess;
-        private System.Windows.Forms.Timer tmrFollowProcess;
-        private TabControl tbChartsParameters;
-        private TabPage tabPage1;
-        private CheckedListBox clbVars;
-        private Button btnGetLastDate;
-        private Button btnGetFirstDate;
-        private Button btnStop;
-        private TabPage tabPage2;
-        private GroupBox grpVar4;
-        private Button btnColorVar4;
-        private CheckBox cbAutoScale4;
-        private GroupBox grpVar3;
-        private Button btnColorVar3;
-        private CheckBox cbAutoScale3;
-        private GroupBox grpVar2;
-        private Button btnColorVar2;
-        private CheckBox cbAutoScale2;
-        private GroupBox grpVar1;
-        private Button btnColorVar1;
-        private TextBox txtHigh1;
-        private Label label7;
-        private TextBox txtLow1;
-        private Label label6;
-        private CheckBox cbAutoScale1;
-        private TextBox txtHigh4;
-        private Label label12;
-        private TextBox txtLow4;
-        private Label label13;
-        private TextBox txtHigh3;
-        private Label label10;
-        private TextBox txtLow3;
-        private Label label11;
-        private TextBox txtHigh2;
-        private Label label8;
-        private TextBox txtLow2;
-        private Label label9;
         private ToolTip toolTip1 = new ToolTip();
-        private System.Windows.Forms.Timer tmrRequestChart;
-        private Panel pnlEventsTimeLine;
-        private CheckBox cbSampleData;
-        private Label label14;
-        private TextBox txtRecords;
-        private Label lblVarMessage4;
-        private Label lblVarMessage3;
-        private Label lblVarMessage2;
-        private Label lblVarMessage1;
-        private Button btnTagHistoricalRecords;
-        private GroupBox dcScale;
-        private RadioButton rbScale3;
-        private RadioButton rbScale1;
-        private RadioButton rbScale2;
-        private Button btnCreatePDF;
-        private SaveFileDialog saveFileDialog1;
-        private TabPage tabPage3;
-        private CheckBox cbShowOperational;
-        private TextBox txtMinimumDensity;
-        private CheckBox cbMinimumDensity;
-        private Label lblHighM;
-        private Label lblLowM;
-        private TextBox txtLowM;
-        private TextBox txtHighM;
-        private ComboBox cmbCombinations;
-        private Label label4;
-        private CheckBox cbManualY;
-        private CheckBox cbShowAvgLimit5s;
-        private CheckBox cbShowValidOnly;
-        private CheckBox cbHistogramALData;
-        private CheckBox cbShowAbsolutCases;
-        private CheckBox cbShowDistancetoCluster;
-        private CheckBox cbShowTopolog;
-        private CheckedListBox lstEvents;
-        private CheckBox cbYasLog;
 
         double varLowStatLimit = 0;
         double varHighStatLimit = 0;
@@ -127,32 +35,6 @@ namespace DetectorThinClient
         DateTime ChartEndDate = default(DateTime);
         SortedList<string, string> EventToMarkDate = new SortedList<string, string>();
         SortedList<string, string> SamplesToMarkDate = new SortedList<string, string>();
-        private Label label19;
-        private Label label20;
-        private Label label17;
-        private Label label18;
-        private Label label16;
-        private Label label15;
-        private CheckBox cbShowManualSamples;
-        private TabPage tabPage4;
-        private DataGridView dgSamples;
-        private DataGridViewTextBoxColumn clmDate;
-        private DataGridViewTextBoxColumn clmCount;
-        private DataGridViewTextBoxColumn clmTotalCL;
-        private DataGridViewTextBoxColumn clmFreeCL;
-        private DataGridViewTextBoxColumn clmTu;
-        private CheckBox cbMarkAllEvents;
-        private Label marklabel;
-        private ComboBox selectMarkByRule;
-        private CheckBox prevperiod;
-        private CheckBox checkBox2;
-        private CheckBox checkBox1;
-        private RadioButton radiouserlims;
-        private RadioButton radiovalidationlims;
-        private RadioButton radiostatlims;
-        private RadioButton radioButton1;
-        private Button writeslope_and_gain_to_DB;
-        private Button advancedtimeb;
 
         /// <summary>
         /// Fixed buffers of one million entries that are shared with the chart builders. Indexes
@@ -166,7 +48,6 @@ namespace DetectorThinClient
         /// 1440 bins: one bin per minute of a 24-hour day, for example 06:30 falls in bin 390.
         /// </summary>
         private double[] HistogramBins = new double[1440];//binsize 1minute, one day
-        private System.ComponentModel.IContainer components = null; //< Required designer variable. 
 
         private bool stopReport = false;
 

@@ -1,0 +1,9 @@
+namespace DetectorThinClient
+{
+    public partial class User2SystemClass
+    {
+        private void getModelData(int modelListIndex, ref string strError)
+        {
+        }
+    }
+}
