@@ -234,14 +234,16 @@ namespace DetectorThinClient.Tests
     }
 
     /// <summary>
-    /// Runs code that may show message boxes or dialogs: each one shown meanwhile on this thread
-    /// is recorded by its text and answered with the given result.
+    /// Runs code that may show message boxes or dialogs on this thread. Each message box shown
+    /// meanwhile is recorded by its text and answered with the given result; each other modal
+    /// window is handed once to onDialog, which must close it (a DialogResult closes it).
     /// </summary>
     public static class Ui
     {
-        public static List<string> Messages(Action action, DialogResult answer = DialogResult.OK)
+        public static List<string> Messages(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
         {
             List<string> seen = new List<string>();
+            HashSet<Form> handled = new HashSet<Form>();
             using (Timer timer = new Timer())
             {
                 timer.Interval = 50;
@@ -249,10 +251,16 @@ namespace DetectorThinClient.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (!form.Modal || !form.GetType().Name.Contains("MessageBox")) continue;
-                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        seen.Add(text == null ? form.Text : (string)text.GetValue(form));
-                        form.DialogResult = answer;
+                        if (!form.Modal || !form.Visible || handled.Contains(form)) continue;
+                        if (form.GetType().Name.Contains("MessageBox"))
+                        {
+                            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                            seen.Add(text == null ? form.Text : (string)text.GetValue(form));
+                            form.DialogResult = answer;
+                        }
+                        else if (onDialog != null) onDialog(form);
+                        else form.DialogResult = DialogResult.Cancel;
+                        handled.Add(form);
                     }
                 };
                 timer.Start();
