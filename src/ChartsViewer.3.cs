@@ -630,7 +630,7 @@ namespace DetectorThinClient
                 Cursor = Cursors.WaitCursor;
                 Chart.setLicenseCode("CHARTDIRECTOR-LICENSE-CODE");
 
-                freedbconnid = owner.myDBManager.GetFreeDBConn("displayDistanceToBadChart");
+                freedbconnid = owner.myDBManager.GetFreeDBConn("displayDistanceToBadChart", modelname);
                 if (freedbconnid == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
@@ -682,7 +682,7 @@ namespace DetectorThinClient
 
                 sql += " order by TimeStamp";
 
-                freedbconnid = owner.myDBManager.GetFreeDBConn("displayDistanceToBadChart");
+                freedbconnid = owner.myDBManager.GetFreeDBConn("displayDistanceToBadChart", modelname);
                 if (freedbconnid == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");

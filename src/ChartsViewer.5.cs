@@ -614,7 +614,7 @@ namespace DetectorThinClient
                 // length is kept from the earliest timestamp.
                 if (ts.TotalMinutes < 60) ts = dtStartTime.Value.AddHours(24) - dtStartTime.Value;
                 szSQL = "Select min(TimeStamp) from ModelData";
-                connidx = owner.myDBManager.GetFreeDBConn("button2_Click");
+                connidx = owner.myDBManager.GetFreeDBConn("button2_Click", modelname);
                 if (connidx == -1)
                 {
                     owner.myLogManager.AddLine2LogFile("Unable to get free DB connection", this.GetType().Name, MethodBase.GetCurrentMethod().Name, LogType.DataImportToolMan, Thread.CurrentThread.Name);
@@ -651,7 +651,7 @@ namespace DetectorThinClient
                 // timestamp.
                 if (ts.TotalMinutes < 60) ts = dtStartTime.Value.AddHours(24) - dtStartTime.Value;
                 szSQL = "Select max(TimeStamp) from ModelData with(nolock)";
-                connidx = owner.myDBManager.GetFreeDBConn("button2_Click");
+                connidx = owner.myDBManager.GetFreeDBConn("button2_Click", modelname);
                 if (connidx == -1)
                 {
                     owner.myLogManager.AddLine2LogFile("Unable to get free DB connection", this.GetType().Name, MethodBase.GetCurrentMethod().Name, LogType.DataImportToolMan, Thread.CurrentThread.Name);

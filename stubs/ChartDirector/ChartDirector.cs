@@ -95,6 +95,7 @@ namespace ChartDirector
         internal string[] Labels;
         internal double Min, Max;
         internal bool Auto = true;
+        internal List<string> Marks = new List<string>();
 
         public TextBox setTitle(string text) { Title = text; return new TextBox(); }
         public TextBox setTitle(string text, string font, int size) { Title = text; return new TextBox(); }
@@ -111,7 +112,7 @@ namespace ChartDirector
         public void setMargin(int margin) { }
         public void setTickColor(int color) { }
         public void setWidth(int width) { }
-        public TextBox addMark(int value, int color, string text) { return new TextBox(); }
+        public TextBox addMark(int value, int color, string text) { Marks.Add(value + ": " + text); return new TextBox(); }
     }
 
     public class ColorAxis : Axis
@@ -143,7 +144,7 @@ namespace ChartDirector
         }
 
         /// <summary>Titles first, then a line per data set: name, point count, minimum, maximum.</summary>
-        internal List<string> describe()
+        internal virtual List<string> describe()
         {
             List<string> lines = new List<string>(Titles);
             foreach (Layer layer in Layers)
@@ -189,6 +190,14 @@ namespace ChartDirector
         internal List<Axis> ExtraAxes = new List<Axis>();
 
         public XYChart(int width, int height) : base(width, height) { }
+
+        /// <summary>The picture's lines, and the marks on the x axis.</summary>
+        internal override List<string> describe()
+        {
+            List<string> lines = base.describe();
+            if (x.Marks.Count > 0) lines.Add("x-axis marks: " + string.Join(", ", x.Marks));
+            return lines;
+        }
         public XYChart(int width, int height, int bgColor) : base(width, height) { }
 
         public void setPlotArea(int x, int y, int width, int height) { }
