@@ -1,0 +1,242 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ChartDirector;
+using Xunit;
+
+namespace DetectorThinClient.Tests
+{
+    /// <summary>The charts window (issue 3): ChartsForm, ChartsViewer and what each chart type hands to the chart.</summary>
+    [Collection("db")]
+    public class ChartsTests : IDisposable
+    {
+        private readonly Db db;
+        private readonly List<Form> forms = new List<Form>();
+        // 32 days of hourly rows: hours 48 to 816 of the fixture
+        private static readonly DateTime Start = Db.T0.AddDays(2), End = Db.T0.AddDays(34);
+
+        public ChartsTests(Db db) { this.db = db; }
+
+        public void Dispose() { foreach (Form f in forms) f.Dispose(); }
+
+        /// <summary>The viewer of a ChartsForm opened as the main window opens it.</summary>
+        internal ChartsViewer Open(Program program, string model = "Alpha")
+        {
+            ChartsForm form = Ui.Show(new ChartsForm(program, program.myDataRepository.getModelIndex(model), model, 0));
+            forms.Add(form);
+            return Ui.Field<ChartsViewer>(form, "chartsViewer");
+        }
+
+        internal static void Set(ChartsViewer v, int type, bool history, DateTime start, DateTime end, params string[] vars)
+        {
+            Ui.Field<ComboBox>(v, "cmbChartType").SelectedIndex = type;
+            Ui.Field<RadioButton>(v, history ? "rbHistoryChart" : "rbOnLineChart").Checked = true;
+            Ui.Field<DateTimePicker>(v, "dtStartTime").Value = start;
+            Ui.Field<DateTimePicker>(v, "dtEnddate").Value = end;
+            CheckedListBox clb = Ui.Field<CheckedListBox>(v, "clbVars");
+            for (int i = 0; i < clb.Items.Count; i++) clb.SetItemChecked(i, vars.Contains(clb.Items[i].ToString()));
+            clb.SelectedIndex = vars.Length > 0 ? clb.Items.IndexOf(vars[0]) : -1;
+        }
+
+        internal static BaseChart Refresh(ChartsViewer v)
+        {
+            Ui.Call(v, "btnRefershChart_Click", null, EventArgs.Empty);
+            return Ui.Field<WinChartViewer>(v, "theChart").Chart;
+        }
+
+        private static string Summary(BaseChart chart)
+        {
+            return string.Join("; ", chart.Layers.SelectMany(l => l.DataSets).Select(d => d.Name + "=" + d.Data.Length));
+        }
+
+        private static double[] Hours(string variable, int from, int to)
+        {
+            return Enumerable.Range(from, to - from + 1).Select(h => Db.Value(variable, h)).ToArray();
+        }
+
+        [Theory]
+        [InlineData(0, true, "PH=769; CL=769")]
+        [InlineData(0, false, "PH=25; CL=25")]
+        [InlineData(1, true, "R-Similarity=769")]
+        [InlineData(2, false, "Dynamic Noise=25; Limit=25")]
+        [InlineData(3, true, "TimetoBAD=769; Limit=769; Severity=769")]
+        [InlineData(3, false, "TimetoBAD=25; Limit=25; Severity=25")]
+        [InlineData(5, true, "CL / PH=769; Trend line=769")]
+        [InlineData(7, true, "=102")]
+        [InlineData(8, true, "=102")]
+        [InlineData(9, false, "=102")]
+        [InlineData(10, true, "=102")]
+        [InlineData(11, true, "=102")]
+        [InlineData(12, true, "=1440")]
+        [InlineData(14, true, "x=50; y=50; z=50")]
+        [InlineData(15, true, "x=50; y=50; z=50")]
+        [InlineData(17, true, "x=1600; y=1600; z=1600")]
+        [InlineData(18, true, "x=671; y=671; z=671")]
+        [InlineData(19, true, "=4")]
+        [InlineData(20, true, "box top=24; box bottom=24; max=24; min=24; mid=24")]
+        [InlineData(21, true, "Manual Samples=4; a=4")]
+        public void EachChartTypeDrawsTheModelsRows(int type, bool history, string datasets)
+        {
+            ChartsViewer v = Open(db.NewProgram());
+            string[] vars = type == 0 || type == 5 || type == 14 || type == 15 ? new[] { "PH", "CL" } : type == 21 ? new[] { "CL" } : new[] { "PH" };
+            Set(v, type, history, Start, End, vars);
+            BaseChart chart = Refresh(v);
+
+            Assert.Equal(datasets, Summary(chart));
+        }
+
+        [Fact]
+        public void RawDataAndCorrelationCarryTheWindowsValues()
+        {
+            ChartsViewer v = Open(db.NewProgram());
+            Set(v, 0, true, Start, End, "PH", "TU");
+            Refresh(v);
+            DataSet[] sets = v.c.Layers.SelectMany(l => l.DataSets).ToArray();
+            Assert.Equal(Hours("PH", 48, 816), sets[0].Data, new Tolerance());
+            Assert.Equal(Hours("TU", 48, 816), sets[1].Data, new Tolerance());
+            Assert.Equal(Start.ToString("yyyy/MM/dd HH:mm"), v.labels[0]);
+            Assert.Equal(769, v.labels.Length);
+            // each variable on the axis of its scale group, scaled by the group's limits
+            Assert.Same(v.c.yAxis2(), v.c.Layers[1].YAxis);
+            Assert.Equal(new[] { 6.5, 8.5 }, new[] { v.c.yAxis().Min, v.c.yAxis().Max });
+            Assert.Equal("PH", Ui.Field<GroupBox>(v, "grpVar1").Text);
+
+            // the live window ends at the model's last record
+            Set(v, 5, false, Start, End, "CO", "TU");
+            BaseChart chart = Refresh(v);
+            Assert.Equal(Hours("TU", Db.Hours - 25, Db.Hours - 1), chart.Layers[0].DataSets[0].Data, new Tolerance());
+        }
+
+        [Fact]
+        public void HistogramsCountTheValuesInTheirBins()
+        {
+            ChartsViewer v = Open(db.NewProgram());
+            Set(v, 7, true, Start, End, "TU");
+            double[] bins = Refresh(v).Layers[0].DataSets[0].Data;
+            // TU runs from 0.2 to 1.4 inside its user limits 0..1.5
+            Assert.Equal(0, bins[0] + bins[101]);
+            Assert.Equal(1, bins.Skip(1).Take(100).Sum(), 6);
+            Assert.Equal(Hours("TU", 48, 816).Count(x => Math.Round(x / 1.5 * 100) == 60) / 769.0, bins[60], 6);
+
+            Set(v, 12, true, Start, End, "CO");
+            bins = Refresh(v).Layers[0].DataSets[0].Data;
+            double mean = Enumerable.Range(48, 769).Where(h => h % 24 == 6).Average(h => Db.Value("CO", h));
+            Assert.Equal(mean, bins[6 * 60], 3);
+            Assert.Equal(24, bins.Count(b => !double.IsNaN(b)));
+        }
+
+        [Fact]
+        public void ChecksGiveTheirMessages()
+        {
+            ChartsViewer v = Open(db.NewProgram());
+            List<string> seen = Ui.Messages(() =>
+            {
+                Set(v, 0, true, Start, End);
+                Refresh(v);
+                Set(v, 5, true, Start, End, "PH");
+                Refresh(v);
+                Set(v, 12, true, Start, End, "PH", "CL");
+                Refresh(v);
+                Set(v, 7, true, Start, End.AddDays(-10), "PH");
+                Refresh(v);
+            });
+            Assert.Equal(new[] {
+                "Wrong number of parameters chosen. Please choose at least one variable.",
+                "Wrong number of parameters chosen. Please choose two variables.",
+                "Wrong number of parameters chosen. Please choose one variable",
+                "To display histogram, please choose time frame of 30 days minimum." }, seen);
+            Assert.Null(Ui.Field<WinChartViewer>(v, "theChart").Chart);
+        }
+
+        [Fact]
+        public void CreatePdfWritesThePictureToTheChosenFile()
+        {
+            ChartsViewer v = Open(db.NewProgram());
+            Set(v, 1, true, Start, End, "PH");
+            string file = Path.Combine(db.WorkDir, "chart.bmp");
+            SaveFileDialog dialog = Ui.Field<SaveFileDialog>(v, "saveFileDialog1");
+            dialog.FileName = file;
+            int dialogs = 0;
+            Ui.Messages(() => Ui.Call(v, "btnCreatePDF_Click", null, EventArgs.Empty), DialogResult.OK, f => { dialogs++; f.DialogResult = DialogResult.OK; });
+            Assert.Equal(1, dialogs);
+            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(file))
+                Assert.Equal(((XYChart)Ui.Field<WinChartViewer>(v, "theChart").Chart).Width, picture.Width);
+        }
+
+        [Fact]
+        public void WindowControlsMoveTheWindowAndRedraw()
+        {
+            ChartsViewer v = Open(db.NewProgram());
+            Set(v, 0, true, Start, Start.AddDays(1), "PH");
+            Ui.Call(v, "btnShiftWindowNext_Click", null, EventArgs.Empty);
+            Assert.Equal(Start.AddDays(1).ToString("yyyy/MM/dd HH:mm"), v.labels[0]);
+            Ui.Call(v, "btnShiftWindowPriv_Click", null, EventArgs.Empty);
+            Ui.Call(v, "btnShiftWindowPriv_Click", null, EventArgs.Empty);
+            Assert.Equal(Start.AddDays(-1).ToString("yyyy/MM/dd HH:mm"), v.labels[0]);
+
+            Ui.Call(v, "button2_Click", null, EventArgs.Empty);
+            Assert.Equal(Db.T0, Ui.Field<DateTimePicker>(v, "dtStartTime").Value);
+            Assert.Equal(Db.T0.ToString("yyyy/MM/dd HH:mm"), v.labels[0]);
+            Ui.Call(v, "btnGetLastDate_Click", null, EventArgs.Empty);
+            Assert.Equal(Db.LastRecord, Ui.Field<DateTimePicker>(v, "dtEnddate").Value);
+            Assert.Equal(Db.LastRecord.ToString("yyyy/MM/dd HH:mm"), v.labels.Last());
+
+            // Stop ends the next reading at once; the one after reads everything again
+            Ui.Call(v, "btnStop_Click", null, EventArgs.Empty);
+            Assert.Empty(Refresh(v).Layers[0].DataSets[0].Data);
+            Assert.Equal(25, Refresh(v).Layers[0].DataSets[0].Data.Length);
+        }
+
+        [Fact]
+        public void ManualSamplesAndCheckedEventsAreShownOnRawData()
+        {
+            ChartsViewer v = Open(db.NewProgram());
+            Ui.Field<CheckBox>(v, "cbShowManualSamples").Checked = true;
+            Set(v, 0, true, Db.T0.AddDays(29), Db.LastRecord, "CL");
+            Refresh(v);
+            DataGridView grid = v.dgSamples;
+            Assert.Equal(5, grid.Rows.Count);
+            Assert.Equal(Db.T0.AddDays(30).AddHours(10).ToString("yyyy/MM/dd HH:mm:ss"), grid[0, 0].Value);
+            Assert.Equal(new[] { "001", "0.40", "0.60", "0.50" }, Enumerable.Range(1, 4).Select(c => grid[c, 0].Value));
+            // the samples' column 3 at the first point of their day
+            double[] samples = v.c.Layers.Last().DataSets[0].Data;
+            Assert.Equal(0.6, samples[24]);
+            Assert.Equal(5, samples.Count(x => !double.IsNaN(x)));
+
+            CheckedListBox events = Ui.Field<CheckedListBox>(v, "lstEvents");
+            Assert.Equal(new[] { Db.T0.AddDays(32).AddHours(1).ToString("yyyy/MM/dd HH:mm") + ",1", Db.T0.AddDays(33).AddHours(1).ToString("yyyy/MM/dd HH:mm") + ",2",
+                Db.T0.AddDays(34).AddHours(2).ToString("yyyy/MM/dd HH:mm") + ",3" }, events.Items.Cast<object>().Select(i => i.ToString()));
+            Assert.Equal(3, Ui.Field<Panel>(v, "pnlEventsTimeLine").Controls.Count);
+            events.SetItemChecked(2, true);
+            Refresh(v);
+            Assert.Equal(new[] { (5 * 24 + 2) + ": ID:3" }, v.c.xAxis().Marks);
+            Assert.True(events.GetItemChecked(2));
+        }
+
+        [Fact]
+        public void MainWindowMenuOpensTheSelectedModelsCharts()
+        {
+            Program program = db.NewProgram();
+            frmMap map = new frmMap(program);
+            forms.Add(map);
+            DataGridView models = Ui.Field<DataGridView>(map, "dgModels");
+            models.CurrentCell = models.Rows.Cast<DataGridViewRow>().First(r => "Gamma".Equals(r.Cells[1].Value)).Cells[1];
+            Ui.Call(map, "Charts_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            ChartsForm form = Application.OpenForms.OfType<ChartsForm>().Last();
+            forms.Add(form);
+            ChartsViewer v = Ui.Field<ChartsViewer>(form, "chartsViewer");
+            Assert.Equal("Charts - Gamma", form.Text);
+            Assert.Equal(new[] { "PH", "CL", "CO", "TU" }, Ui.Field<CheckedListBox>(v, "clbVars").CheckedItems.Cast<object>().Select(i => i.ToString()));
+            Assert.Equal(Db.LastRecord, Ui.Field<DateTimePicker>(v, "dtEnddate").Value);
+        }
+
+        private class Tolerance : IEqualityComparer<double>
+        {
+            public bool Equals(double a, double b) { return Math.Abs(a - b) < 1e-4; }
+            public int GetHashCode(double d) { return 0; }
+        }
+    }
+}
