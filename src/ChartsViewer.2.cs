@@ -187,7 +187,7 @@ namespace DetectorThinClient
                 if (makePDF == true)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         c.makeChart(saveFileDialog1.FileName);
@@ -424,7 +424,7 @@ namespace DetectorThinClient
                 if (makePDF == true)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         c.makeChart(saveFileDialog1.FileName);
@@ -553,7 +553,7 @@ namespace DetectorThinClient
                 if (makePDF == true)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         c.makeChart(saveFileDialog1.FileName);

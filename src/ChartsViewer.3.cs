@@ -283,7 +283,7 @@ namespace DetectorThinClient
                 if (makePDF)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         c.makeChart(saveFileDialog1.FileName);
@@ -590,7 +590,7 @@ namespace DetectorThinClient
                 if (makePDF)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         c.makeChart(saveFileDialog1.FileName);
@@ -775,7 +775,7 @@ namespace DetectorThinClient
                 if (makePDF)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         c.makeChart(saveFileDialog1.FileName);
@@ -962,7 +962,7 @@ namespace DetectorThinClient
                 if (makePDF)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         c.makeChart(saveFileDialog1.FileName);

@@ -190,7 +190,7 @@ namespace DetectorThinClient
                 if (makePDF)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         // makeChart picks the image format from the file extension, and the filter
@@ -337,7 +337,7 @@ namespace DetectorThinClient
                 if (makePDF)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         HistogramChart.makeChart(saveFileDialog1.FileName);
@@ -479,7 +479,7 @@ namespace DetectorThinClient
                 if (makePDF)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         HistogramChart.makeChart(saveFileDialog1.FileName);
@@ -657,7 +657,7 @@ namespace DetectorThinClient
                 if (makePDF)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         c.makeChart(saveFileDialog1.FileName);
@@ -813,7 +813,7 @@ namespace DetectorThinClient
                 if (makePDF)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                     {
                         c.makeChart(saveFileDialog1.FileName);

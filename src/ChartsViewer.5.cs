@@ -217,7 +217,7 @@ namespace DetectorThinClient
                 if (makePDF == true)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                         chart2.makeChart(saveFileDialog1.FileName);
                 }
@@ -432,7 +432,7 @@ namespace DetectorThinClient
                 if (makePDF == true)
                 {
                     saveFileDialog1.Filter = "Bitmap Image (.bmp)|*.bmp";
-                    saveFileDialog1.ShowDialog();
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     if (saveFileDialog1.FileName != null)
                         chart2.makeChart(saveFileDialog1.FileName);
                 }

@@ -1329,8 +1329,8 @@ namespace DetectorThinClient
             this.dgSamples.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.clmDate,
             this.clmCount,
-            this.clmTotalCL,
             this.clmFreeCL,
+            this.clmTotalCL,
             this.clmTu});
             this.dgSamples.Location = new System.Drawing.Point(4, 3);
             this.dgSamples.Name = "dgSamples";

@@ -707,11 +707,11 @@ namespace DetectorThinClient
                 for (int i = 0; i < dgSamples.Rows.Count; i++)
                 {
                     // search for the time stamp in either samples - we are searching it in the x-Axis label array
-                     tsLabel = dgSamples.Rows[i].Cells[0].Value.ToString();
+                     tsLabel = dgSamples.Rows[i].Cells[0].Value.ToString().Split(' ')[0];
 
                     // Match a sample to the first x-axis label whose text before the first space
-                    // equals the sample's date cell; samples with no matching label are skipped
-                    // and leave the position NaN.
+                    // equals the date part of the sample's time cell; samples with no matching
+                    // label are skipped and leave the position NaN.
                     Int32 indx = Array.FindIndex(myAxisLabels, t => t.Split(' ')[0].Equals(tsLabel));
                     if (indx != -1)
                     {   // update the densityLabels with the value -

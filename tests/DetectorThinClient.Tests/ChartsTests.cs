@@ -158,9 +158,9 @@ namespace DetectorThinClient.Tests
             string file = Path.Combine(db.WorkDir, "chart.bmp");
             SaveFileDialog dialog = Ui.Field<SaveFileDialog>(v, "saveFileDialog1");
             dialog.FileName = file;
-            int dialogs = 0;
-            Ui.Messages(() => Ui.Call(v, "btnCreatePDF_Click", null, EventArgs.Empty), DialogResult.OK, f => { dialogs++; f.DialogResult = DialogResult.OK; });
-            Assert.Equal(1, dialogs);
+            Ui.Messages(() => Ui.Call(v, "btnCreatePDF_Click", null, EventArgs.Empty), DialogResult.OK, f => f.DialogResult = DialogResult.Cancel);
+            Assert.False(File.Exists(file));
+            Ui.Messages(() => Ui.Call(v, "btnCreatePDF_Click", null, EventArgs.Empty), DialogResult.OK, f => ((Button)f.AcceptButton).PerformClick());
             using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(file))
                 Assert.Equal(((XYChart)Ui.Field<WinChartViewer>(v, "theChart").Chart).Width, picture.Width);
         }
