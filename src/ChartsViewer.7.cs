@@ -190,6 +190,20 @@ namespace DetectorThinClient
             }
         }
 
+        /// <summary>The 600 x 580 bar chart of a histogram; count is the number of values it holds.</summary>
+        private void showBarChart(double[] bars, string[] barlabels, string xtitle, string ytitle, string title, int count, bool makePDF)
+        {
+            XYChart chart = new XYChart(600, 580);
+            chart.setPlotArea(45, 30, 540, 500);
+            chart.yAxis().setTitle(ytitle, "Arial Bold Italic", 8);
+            chart.xAxis().setTitle(xtitle, "Arial Bold Italic", 8);
+            chart.addBarLayer(bars, 0x00FF00);
+            chart.xAxis().setLabels(barlabels);
+            chart.addTitle(title);
+            txtRecords.Text = count.ToString("###,###");
+            showChart(chart, makePDF);
+        }
+
         /// <summary>
         /// Chart type 0: the first four checked variables over the window, each on the axis of
         /// its scale group with that group's colour and scale; the rows that meet the rule chosen
@@ -410,15 +424,7 @@ namespace DetectorThinClient
                     labels1[Math.Max(1, i * 25)] = (lowerbound + i * (upperbound - lowerbound) / 4).ToString("0.00");
                 }
 
-                XYChart chart = new XYChart(600, 580);
-                chart.setPlotArea(45, 30, 540, 500);
-                chart.yAxis().setTitle("%", "Arial Bold Italic", 8);
-                chart.xAxis().setTitle("Value", "Arial Bold Italic", 8);
-                chart.addBarLayer(histogram, 0x00FF00);
-                chart.xAxis().setLabels(labels1);
-                chart.addTitle(title + varname + " [" + variable.Units + "]");
-                txtRecords.Text = values.Count.ToString("###,###");
-                showChart(chart, makePDF);
+                showBarChart(histogram, labels1, "Value", "%", title + varname + " [" + variable.Units + "]", values.Count, makePDF);
             }
             catch (Exception ex)
             {
@@ -464,15 +470,7 @@ namespace DetectorThinClient
                     labels1[m] = m % 60 == 0 ? (m / 60).ToString("00") + ":00" : "";
                 }
 
-                XYChart chart = new XYChart(600, 580);
-                chart.setPlotArea(45, 30, 540, 500);
-                chart.yAxis().setTitle("Average " + varname + " [" + owner.myDataRepository.getvarUnits(modelindex, varname) + "]", "Arial Bold Italic", 8);
-                chart.xAxis().setTitle("Time of day", "Arial Bold Italic", 8);
-                chart.addBarLayer(HistogramBins.ToArray(), 0x00FF00);
-                chart.xAxis().setLabels(labels1);
-                chart.addTitle(title + varname);
-                txtRecords.Text = values.Count.ToString("###,###");
-                showChart(chart, makePDF);
+                showBarChart(HistogramBins.ToArray(), labels1, "Time of day", "Average " + varname + " [" + owner.myDataRepository.getvarUnits(modelindex, varname) + "]", title + varname, values.Count, makePDF);
             }
             catch (Exception ex)
             {
