@@ -109,7 +109,7 @@ namespace DetectorThinClient.Tests
 
         private static string findRoot()
         {
-            string dir = Path.GetDirectoryName(typeof(Db).Assembly.Location);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (dir != null && !File.Exists(Path.Combine(dir, "DetectorThinClient.sln"))) dir = Path.GetDirectoryName(dir);
             return dir;
         }
