@@ -122,7 +122,7 @@ namespace DetectorThinClient.Tests
         public void NewAlarmOpensTheChartOfItsEvent()
         {
             Program program = db.NewProgram();
-            program.fMap = new frmMap(program);
+            MainWindowTests.NewMap(program);
             db.Exec("MindsetDetectorSystem", "update ModelsList set ModelAlarmStatus = 3 where ModelName = 'Alpha'");
             try
             {

@@ -218,8 +218,7 @@ namespace DetectorThinClient.Tests
         [Fact]
         public void MainWindowMenuOpensTheSelectedModelsCharts()
         {
-            Program program = db.NewProgram();
-            frmMap map = new frmMap(program);
+            frmMap map = MainWindowTests.NewMap(db.NewProgram());
             forms.Add(map);
             DataGridView models = Ui.Field<DataGridView>(map, "dgModels");
             models.CurrentCell = models.Rows.Cast<DataGridViewRow>().First(r => "Gamma".Equals(r.Cells[1].Value)).Cells[1];
