@@ -60,7 +60,7 @@ namespace DetectorThinClient.Tests
         [InlineData(0, true, "PH=769; CL=769")]
         [InlineData(0, false, "PH=25; CL=25")]
         [InlineData(1, true, "R-Similarity=769")]
-        [InlineData(2, false, "Dynamic Noise=25; Limit=25")]
+        [InlineData(2, false, "Dynamic Noise=25; Limit=25; Operational=25")]
         [InlineData(3, true, "TimetoBAD=769; Limit=769; Severity=769")]
         [InlineData(3, false, "TimetoBAD=25; Limit=25; Severity=25")]
         [InlineData(5, true, "CL / PH=769; Trend line=769")]
@@ -200,6 +200,7 @@ namespace DetectorThinClient.Tests
             Assert.Equal(5, grid.Rows.Count);
             Assert.Equal(Db.T0.AddDays(30).AddHours(10).ToString("yyyy/MM/dd HH:mm:ss"), grid[0, 0].Value);
             Assert.Equal(new[] { "001", "0.40", "0.60", "0.50" }, Enumerable.Range(1, 4).Select(c => grid[c, 0].Value));
+            Assert.Equal(new[] { "F-CL", "T-CL" }, new[] { grid.Columns[2].HeaderText, grid.Columns[3].HeaderText });
             // the samples' column 3 at the first point of their day
             double[] samples = v.c.Layers.Last().DataSets[0].Data;
             Assert.Equal(0.6, samples[24]);
