@@ -85,12 +85,12 @@ namespace DetectorThinClient.Tests
             ChartsTests.Refresh(v);
             try
             {
-                Assert.Equal(new[] { "Gain and Slope Saved Successfully." }, Ui.Messages(() => Ui.Call(v, "button1_Click", null, EventArgs.Empty)));
+                Assert.Equal(new[] { "Gain and Slope Saved Successfully." }, Ui.Messages(() => Ui.Field<Button>(v, "writeslope_and_gain_to_DB").PerformClick()));
                 Assert.Equal(v.trendline_calc.Intercept, (double)db.Query("Alpha", "select Gain from Caliberation where Sensor = 'CL'").Single(), 6);
                 Assert.Equal(v.trendline_calc.Slope, (double)db.Query("Alpha", "select Slope from Caliberation where Sensor = 'CL'").Single(), 6);
 
                 Ui.Field<CheckedListBox>(v, "clbVars").SetItemChecked(1, false);
-                Assert.Equal(new[] { "Error. Gain and Slope were not saved." }, Ui.Messages(() => Ui.Call(v, "button1_Click", null, EventArgs.Empty)));
+                Assert.Equal(new[] { "Error. Gain and Slope were not saved." }, Ui.Messages(() => Ui.Field<Button>(v, "writeslope_and_gain_to_DB").PerformClick()));
                 Assert.Single(db.Query("Alpha", "select Sensor from Caliberation"));
             }
             finally
