@@ -14,11 +14,13 @@ namespace DetectorThinClient.Tests
     [Collection("db")]
     public class FileInfoWindowsTests : IDisposable
     {
+        private readonly Db db;
         private readonly Program program;
         private readonly frmMap map;
 
         public FileInfoWindowsTests(Db db)
         {
+            this.db = db;
             program = db.NewProgram();
             map = new frmMap(program);
             program.fMap = map;
@@ -80,6 +82,20 @@ namespace DetectorThinClient.Tests
             Assert.Equal(2, Regex.Matches(html, "new google.maps.Polyline").Count);
             Assert.Contains("label:{text: '00:20'", html);
             Assert.Contains("label:{text: '01:30'", html);
+        }
+
+        [Fact]
+        public void SpatialModelMenuIsDisabledWithoutItsCatalog()
+        {
+            Assert.True(Ui.Field<ToolStripMenuItem>(map, "spatialModelToolStripMenuItem").Enabled);
+            string file = Path.Combine(db.DataDir, "SpatialModels.db");
+            File.Move(file, file + ".away");
+            try
+            {
+                using (frmMap other = new frmMap(program))
+                    Assert.False(Ui.Field<ToolStripMenuItem>(other, "spatialModelToolStripMenuItem").Enabled);
+            }
+            finally { File.Move(file + ".away", file); }
         }
 
         [Fact]
