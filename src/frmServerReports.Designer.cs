@@ -36,6 +36,7 @@ namespace DetectorThinClient
             this.txtReport.ReadOnly = true;
             this.txtReport.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             this.txtReport.TabIndex = 1;
+            this.txtReport.TabStop = false;
             this.txtReport.WordWrap = false;
             // 
             // frmServerReports
