@@ -1,9 +1,40 @@
+using System;
+using System.Globalization;
+
 namespace DetectorThinClient
 {
     public partial class User2SystemClass
     {
+        // count the model's events triggered in the span: row = user class, column = system class, 0 = not classified
         private void getModelData(int modelListIndex, ref string strError)
         {
+            try
+            {
+                // getDataReader builds its command from sqlcmd alone, so the span goes into the text:
+                // both dates are DateTime values formatted here, no typed text is concatenated
+                sqlcmd = "Select Id, UserClassification, SystemClassification from ModelEvents with(nolock) where TriggerTimeStamp >= '" +
+                    FromDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and TriggerTimeStamp <= '" +
+                    ToDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+                getOpenConnection(modelsList[modelListIndex]);
+                getDataReader();
+                while (dr.Read())
+                {
+                    int u = dr["UserClassification"] == DBNull.Value ? 0 : Convert.ToInt32(dr["UserClassification"]);
+                    int s = dr["SystemClassification"] == DBNull.Value ? 0 : Convert.ToInt32(dr["SystemClassification"]);
+                    if (isUserOnly && u == 0) continue;
+                    if (isMismatch && u == s) continue;
+                    scores[u, s]++;
+                    drilldowngrid[u, s] = (drilldowngrid[u, s] == null ? "" : drilldowngrid[u, s] + ",") + dr["Id"];
+                }
+                dr.Close();
+                con.Close();
+            }
+            catch (Exception error)
+            {
+                strError = error.Message;
+                if (con != null) con.Close();
+                owner.myLogManager.AddLine2LogFile(error.Message.ToString(), this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
+            }
         }
     }
 }

@@ -1496,7 +1496,7 @@ namespace DetectorThinClient
                             index = i;
                             break;
                         }
-                frmParameters p = new frmParameters(owner, n, (int)sid);
+                frmParameters p = new frmParameters(owner, n, (int)index);
                 p.Show();
 
             }
