@@ -20,8 +20,13 @@ namespace DetectorThinClient
             InitializeComponent();
             this.Text = "Detectors - " + modelName;
             policy = DataForm.ReadTable(owner, modelname, "Select AlarmTypeKey, P1 from ModelAlertPolicy with(nolock) order by AlarmTypeKey");
+            // only P1 is edited (the loaded columns may come marked read-only)
+            if (policy.Columns.Count > 0)
+            {
+                policy.Columns["AlarmTypeKey"].ReadOnly = true;
+                policy.Columns["P1"].ReadOnly = false;
+            }
             dgPolicy.DataSource = policy;
-            if (policy.Columns.Count > 0) dgPolicy.Columns[0].ReadOnly = true;
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -30,7 +35,9 @@ namespace DetectorThinClient
             int rows = 0;
             try
             {
+                // the edited row is committed to the table only when its edit ends
                 dgPolicy.EndEdit();
+                this.BindingContext[policy].EndCurrentEdit();
                 conn = owner.myDBManager.GetFreeDBConn("SaveAlertPolicy_" + modelname, modelname);
                 foreach (DataRow r in policy.Rows)
                     if (r.RowState == DataRowState.Modified)

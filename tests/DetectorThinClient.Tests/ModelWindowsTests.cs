@@ -20,8 +20,7 @@ namespace DetectorThinClient.Tests
         {
             this.db = db;
             p = db.NewProgram();
-            map = new frmMap(p);
-            p.fMap = map;
+            map = MainWindowTests.NewMap(p);
         }
 
         public void Dispose()
