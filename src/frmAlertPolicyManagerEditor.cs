@@ -20,12 +20,8 @@ namespace DetectorThinClient
             InitializeComponent();
             this.Text = "Detectors - " + modelName;
             policy = DataForm.ReadTable(owner, modelname, "Select AlarmTypeKey, P1 from ModelAlertPolicy with(nolock) order by AlarmTypeKey");
-            // only P1 is edited (the loaded columns may come marked read-only)
-            if (policy.Columns.Count > 0)
-            {
-                policy.Columns["AlarmTypeKey"].ReadOnly = true;
-                policy.Columns["P1"].ReadOnly = false;
-            }
+            // only P1 is edited
+            if (policy.Columns.Count > 0) policy.Columns["AlarmTypeKey"].ReadOnly = true;
             dgPolicy.DataSource = policy;
         }
 

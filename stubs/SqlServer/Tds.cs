@@ -361,7 +361,7 @@ sealed class Session
             w.Write((byte)0x81); w.Write((ushort)n);
             for (int c = 0; c < n; c++)
             {
-                w.Write(0u); w.Write((ushort)0x0001);                              // user type, flags: nullable
+                w.Write(0u); w.Write((ushort)0x0009);                              // user type, flags: nullable, updatable unknown
                 switch (types[c])
                 {
                     case Ty.Int4: w.Write((byte)0x26); w.Write((byte)4); break;
