@@ -1,5 +1,5 @@
 using System;
-using System.Globalization;
+using System.Data.SqlClient;
 
 namespace DetectorThinClient
 {
@@ -10,13 +10,13 @@ namespace DetectorThinClient
         {
             try
             {
-                // getDataReader builds its command from sqlcmd alone, so the span goes into the text:
-                // both dates are DateTime values formatted here, no typed text is concatenated
-                sqlcmd = "Select Id, UserClassification, SystemClassification from ModelEvents with(nolock) where TriggerTimeStamp >= '" +
-                    FromDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and TriggerTimeStamp <= '" +
-                    ToDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+                // getDataReader builds its command from sqlcmd alone, which can't carry the span's values
+                sqlcmd = "Select Id, UserClassification, SystemClassification from ModelEvents with(nolock) where TriggerTimeStamp >= @from and TriggerTimeStamp <= @to";
                 getOpenConnection(modelsList[modelListIndex]);
-                getDataReader();
+                com = new SqlCommand(sqlcmd, con);
+                com.Parameters.AddWithValue("@from", FromDate);
+                com.Parameters.AddWithValue("@to", ToDate);
+                dr = com.ExecuteReader();
                 while (dr.Read())
                 {
                     int u = dr["UserClassification"] == DBNull.Value ? 0 : Convert.ToInt32(dr["UserClassification"]);
