@@ -282,7 +282,7 @@ namespace DetectorThinClient
                 if (wherekey.Equals(string.Empty)) wherekey = " where TimeStamp_Reporting >='" + DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd HH:mm:ss") + "' and TimeStamp_Reporting<='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'";
              else if (_where.Equals("triggered"))
                 {
-                    s = "select * from ModelEvents where EventStatus = 2 and CAST(EventDetails as nvarchar(max)) contains '%text_detector%'";
+                    s = "select * from ModelEvents where EventStatus = 2 and CAST(EventDetails as nvarchar(max)) LIKE '%TEXT_DETECTOR%'";
                     for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     {
                         if (owner.myDataRepository.Models[i].Name == null) continue;
@@ -298,8 +298,8 @@ namespace DetectorThinClient
                                     {
                                         while (dr.Read())
                                         {
-                                            string r = dr["EventDetails"].ToString().Substring(dr["EventDetails"].ToString().IndexOf("<MessageId>"), dr["EventDetails"].ToString().IndexOf("</MessageId>"));
-                                            md.Add(r.Substring(r.ToString().IndexOf(">") + 1, r.ToString().LastIndexOf("<") - 1));
+                                            string r = dr["EventDetails"].ToString().Substring(dr["EventDetails"].ToString().IndexOf("<MessageId>"), dr["EventDetails"].ToString().IndexOf("</MessageId>") - dr["EventDetails"].ToString().IndexOf("<MessageId>"));
+                                            md.Add(r.Substring(r.ToString().IndexOf(">") + 1));
 
 
                                         }
@@ -312,6 +312,7 @@ namespace DetectorThinClient
                         owner.myDBManager.FreeDBConn(conn);
 
                     } // end for
+                    s = "select * from HistoryMessages ";
                     wherekey = "where id in (";
                     for (int i = 0; i < md.Count; i++)
                     {
@@ -401,6 +402,7 @@ namespace DetectorThinClient
                             if (dr.HasRows)
                             {
                                     StationsWithMessages.Add(stationname);
+                                    s = true;
                             }
                         }
                     }

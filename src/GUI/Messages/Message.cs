@@ -36,6 +36,7 @@ namespace DetectorThinClient.GUI.Messages
         public string get_id() { return id; }
         public string getLat() { return lat; }
         public string getLon() { return lon; }
+        public string getTimeStamp_Reporting() { return timeStamp_Reporting; }
         public string getAddress() { return address; }
         public string getEventDescription() { return eventDescription; }
         public string getseverity() { return severity; }
