@@ -15,7 +15,7 @@ namespace DetectorThinClient.Tests
     [Collection("db")]
     public class EdsTextTests
     {
-        private const string MapFile = "C:\\DetectorThinClient\\Maps\\Map.html";
+        private const string MapFile = "c:\\DetectorThinClient\\Maps\\Map.html";
         private readonly Db db;
 
         public EdsTextTests(Db db) { this.db = db; }
