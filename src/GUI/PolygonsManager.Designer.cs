@@ -32,7 +32,7 @@ namespace DetectorThinClient.GUI
             // colPoints
             // 
             this.colPoints.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.colPoints.HeaderText = "Points (lat lon, lat lon, ...)";
+            this.colPoints.HeaderText = "Points";
             this.colPoints.Name = "colPoints";
             // 
             // btnSave
