@@ -566,7 +566,7 @@ namespace DetectorThinClient
         {
             try
             {
-                if (owner.RequestForChart && modelname != null && modelname.Equals(owner.RequestedChartModelName))
+                if (owner.RequestForChart && modelname == owner.RequestedChartModelName)
                 {
                     displayRequestedChart();
                 }

@@ -102,6 +102,10 @@ namespace DetectorThinClient.Tests
             Assert.Same(v.c.yAxis2(), v.c.Layers[1].YAxis);
             Assert.Equal(new[] { 6.5, 8.5 }, new[] { v.c.yAxis().Min, v.c.yAxis().Max });
             Assert.Equal("PH", Ui.Field<GroupBox>(v, "grpVar1").Text);
+            // the rows that meet the chosen rule 'ph > 7.9'
+            Ui.Field<ComboBox>(v, "selectMarkByRule").SelectedIndex = 0;
+            Refresh(v);
+            Assert.Equal(Hours("PH", 48, 816).Select(x => x > 7.9), v.c.Layers.Last().DataSets[0].Data.Select(x => !double.IsNaN(x)));
 
             // the live window ends at the model's last record
             Set(v, 5, false, Start, End, "CO", "TU");
