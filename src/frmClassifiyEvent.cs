@@ -14,6 +14,7 @@ namespace DetectorThinClient
     public partial class frmClassifiyEvent : Form
     {
         private Program owner;
+        private PatternsManager patterns;
         /// <summary>One event is classified (mode 1): its description and patterns are kept in UserDetails.</summary>
         public bool SingleClass;
         public string LastClassification = "";
@@ -31,7 +32,8 @@ namespace DetectorThinClient
             SingleClass = mode == 1;
             Text = "Classify event - " + owner.myDataRepository.Models[modelIndex].Name;
             cmbEventGroupClassification.Items.AddRange(Enum.GetNames(typeof(Definitions.EventGroupClassification)));
-            for (char shape = 'A'; shape <= 'Q'; shape++) cmbPatterns.Items.Add(shape.ToString());
+            patterns = new PatternsManager(owner);
+            cmbPatterns.Items.AddRange(patterns.Patterns);
         }
 
         /// <summary>Puts the operator's description and patterns (one per line of patternstext) into the UserDetails XML.</summary>
@@ -52,7 +54,7 @@ namespace DetectorThinClient
         /// <summary>Shows the potential causes of the chosen shape.</summary>
         private void cmbPatterns_SelectedIndexChanged(object sender, EventArgs e)
         {
-            lblPatternInfo.Text = (string)typeof(Patterns_Info).GetMethod("get_" + cmbPatterns.Text + "_info").Invoke(new Patterns_Info(), null);
+            lblPatternInfo.Text = patterns.getPatternInfo(cmbPatterns.Text);
         }
 
         private void btnAddPattern_Click(object sender, EventArgs e)
