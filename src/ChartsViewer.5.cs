@@ -480,7 +480,7 @@ namespace DetectorThinClient
                     case 16: this.setEnableDisable("0000011"); break;                   //16
                     case 17: this.setEnableDisable("0000010"); break;                   //17
                     case 18: this.setEnableDisable("0000000"); break;                   //18
-                    case 20: case 21: this.setEnableDisable("0000010"); break;          //20, 21
+                    case 21: this.setEnableDisable("0000010"); break;                   //21
                 }
                 // The scale choice shown by dcScale is used by the dynamic-change chart.
                 if (cmbChartType.SelectedIndex == 17) dcScale.Visible = true;
