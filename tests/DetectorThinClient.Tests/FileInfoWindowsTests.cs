@@ -72,7 +72,7 @@ namespace DetectorThinClient.Tests
             grid.Rows[1].Selected = true;
             Ui.Call(view, "btnShowOnMap_Click", null, EventArgs.Empty);
             string html = File.ReadAllText("c:\\DetectorThinClient\\Maps\\Map.html");
-            Assert.Equal(1, Regex.Matches(html, "new google.maps.Polyline").Count);
+            Assert.Single(Regex.Matches(html, "new google.maps.Polyline"));
             Assert.Contains("label:{text: '01:30'", html);
 
             grid.Rows[0].Selected = true;
