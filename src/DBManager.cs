@@ -27,6 +27,7 @@ namespace DetectorThinClient
         private readonly SqlDataReader[] readers = new SqlDataReader[PoolSize];
         private readonly bool[] busy = new bool[PoolSize];
         private readonly DateTime[] takenAt = new DateTime[PoolSize];
+        private readonly int[] holders = new int[PoolSize];
 
         public DBManager(LogManager logManager, string serverName, string userName, string password)
         {
@@ -68,6 +69,7 @@ namespace DetectorThinClient
                     }
                     busy[slot] = true;
                     takenAt[slot] = DateTime.Now;
+                    holders[slot] = Thread.CurrentThread.ManagedThreadId;
                 }
                 SqlConnection conn = new SqlConnection("Server=" + ServerName + ";Initial Catalog=" + catalog + ";User ID=" + UserName + ";Password=" + Password + ";Connection Timeout=15");
                 conn.Open();
@@ -118,12 +120,16 @@ namespace DetectorThinClient
             }
         }
 
-        /// <summary>Closes the slot's reader and connection; -1 and a slot already free are ignored.</summary>
+        /// <summary>
+        /// Closes the slot's reader and connection; -1, a slot already free and a slot that another
+        /// thread has taken since (a second free from a catch block) are ignored.
+        /// </summary>
         public void FreeDBConn(int connIndex)
         {
             if (connIndex < 0 || connIndex >= PoolSize) return;
             lock (poolLock)
             {
+                if (holders[connIndex] != Thread.CurrentThread.ManagedThreadId) return;
                 close(connIndex);
                 busy[connIndex] = false;
             }

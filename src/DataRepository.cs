@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Reflection;
@@ -18,7 +19,7 @@ namespace DetectorThinClient
         public ModelProperties[] Models = new ModelProperties[] { new ModelProperties() };
 
         /// <summary>Model name -> alarm status text ("5" is cancelled).</summary>
-        public Dictionary<string, string> ModelsAlarms = new Dictionary<string, string>();
+        public ModelsAlarmsTable ModelsAlarms = new ModelsAlarmsTable();
 
         public DataRepository(Program obj)
         {
@@ -147,6 +148,25 @@ namespace DetectorThinClient
             if (variables.Count == 0) variables.Add(new ModelVariable { Name = "" });
             model.Variables = variables.ToArray();
             model.Rules = rules.ToArray();
+        }
+    }
+
+    /// <summary>
+    /// Model name -> alarm status text. The background reader and the main window's refresh write
+    /// and walk it at the same time: walking it never throws, and Add sets the status of a name
+    /// that the other pass has added meanwhile.
+    /// </summary>
+    public class ModelsAlarmsTable : ConcurrentDictionary<string, string>
+    {
+        public void Add(string modelName, string alarmStatus)
+        {
+            this[modelName] = alarmStatus;
+        }
+
+        public bool Remove(string modelName)
+        {
+            string status;
+            return TryRemove(modelName, out status);
         }
     }
 }

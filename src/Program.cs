@@ -36,6 +36,9 @@ namespace DetectorThinClient
         public List<string> AlarmingVars = new List<string>();
         public int RequestedChartModelIndex;
         public string RequestedChartModelName;
+        // the alarm statuses that OneMinuteProcess saw at its previous run (the background reader
+        // writes them too); null until its first run, which only records them
+        private Dictionary<string, string> seenAlarms;
 
         internal Program(Credentials credentials)
         {
@@ -85,18 +88,19 @@ namespace DetectorThinClient
 
         /// <summary>
         /// One refresh pass for the main window's timer: reads the data once, notes when the
-        /// database last answered, and asks for a chart of a model whose alarm has risen to 1-3.
+        /// database last answered, and asks for a chart of a model whose alarm has risen to 1-3
+        /// since its previous run.
         /// </summary>
         public void OneMinuteProcess()
         {
             int conn = -1;
             try
             {
-                Dictionary<string, string> before = new Dictionary<string, string>();
-                foreach (ModelProperties model in myDataRepository.Models)
-                    if (model.Name != null) before[model.Name] = model.AlarmStatus;
-
                 new AsyncDataReader(this).get_data_once();
+                Dictionary<string, string> before = seenAlarms;
+                seenAlarms = new Dictionary<string, string>();
+                foreach (ModelProperties model in myDataRepository.Models)
+                    if (model.Name != null) seenAlarms[model.Name] = model.AlarmStatus;
 
                 conn = myDBManager.GetFreeDBConn("OneMinuteProcess");
                 fMap.LastConnectionStatus = conn != -1;
@@ -107,8 +111,8 @@ namespace DetectorThinClient
                 {
                     ModelProperties model = myDataRepository.Models[i];
                     string old;
-                    if (model.Name == null || !before.TryGetValue(model.Name, out old)) continue;
-                    if (alarmLevel(model.AlarmStatus) <= alarmLevel(old)) continue;
+                    if (model.Name == null || before == null || !before.TryGetValue(model.Name, out old)) continue;
+                    if (alarmLevel(seenAlarms[model.Name]) <= alarmLevel(old)) continue;
                     RequestedChartModelName = model.Name;
                     RequestedChartModelIndex = i;
                     RequestForChartDateTime = DateTime.Now;

@@ -123,10 +123,13 @@ namespace DetectorThinClient.Tests
         {
             Program program = db.NewProgram();
             MainWindowTests.NewMap(program);
+            program.OneMinuteProcess();
             db.Exec("MindsetDetectorSystem", "update ModelsList set ModelAlarmStatus = 3 where ModelName = 'Alpha'");
             try
             {
                 int open = Application.OpenForms.OfType<ChartsForm>().Count();
+                // the background reader reads the new status before the refresh does
+                new GUI.General.AsyncDataReader(program).get_data_once();
                 program.OneMinuteProcess();
                 Application.DoEvents();
                 ChartsForm form = Application.OpenForms.OfType<ChartsForm>().Last();

@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace DetectorThinClient.Tests
@@ -17,7 +18,7 @@ namespace DetectorThinClient.Tests
             this.db = db;
         }
 
-        private static string log()
+        internal static string log()
         {
             string file = LogManager.LogFolder + DateTime.Now.ToString("yyyy-MM-dd") + ".log";
             return File.Exists(file) ? File.ReadAllText(file) : "";
@@ -49,6 +50,16 @@ namespace DetectorThinClient.Tests
             Assert.Equal(-1, manager.GetFreeDBConn("full"));
             manager.FreeDBConn(slot);
             foreach (int h in held) manager.FreeDBConn(h);
+
+            // a second free after another thread has taken the slot leaves that thread's connection open
+            int other = -1;
+            Thread thread = new Thread(() => other = manager.GetFreeDBConn("other", "Alpha"));
+            thread.Start();
+            thread.Join();
+            Assert.Equal(slot, other);
+            manager.FreeDBConn(slot);
+            SqlDataReader reader = null;
+            Assert.True(manager.GetDataReader("select * from ModelData", other, ref reader));
         }
 
         [Fact]

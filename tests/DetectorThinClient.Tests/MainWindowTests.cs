@@ -168,6 +168,34 @@ namespace DetectorThinClient.Tests
         }
 
         [Fact]
+        public void RefreshBesideABackgroundPass_LogsNoError_AndEachModelKeepsItsOwnValues()
+        {
+            Program program = db.NewProgram();
+            NewMap(program);
+            for (int m = 0; m < 3; m++)
+                db.Exec(Db.ModelNames[m], "update ModelData set CL = @p0 where TimeStamp = @p1", m + 0.25, Db.LastRecord);
+            try
+            {
+                int logged = DataLayerTests.log().Length;
+                for (int n = 0; n < 30; n++)
+                {
+                    Thread background = new Thread(new AsyncDataReader(program).get_data_once) { Name = "AsyncDataReader" };
+                    background.Start();
+                    program.OneMinuteProcess();
+                    background.Join();
+                }
+                Assert.Equal("", DataLayerTests.log().Substring(logged));
+                for (int m = 0; m < 3; m++)
+                    Assert.Equal((m + 0.25).ToString(), program.myDataRepository.Models[program.myDataRepository.getModelIndex(Db.ModelNames[m])].Variables.First(v => v.Name == "CL").CurrentValue);
+            }
+            finally
+            {
+                foreach (string model in Db.ModelNames)
+                    db.Exec(model, "update ModelData set CL = @p0 where TimeStamp = @p1", Db.Value("CL", Db.Hours - 1), Db.LastRecord);
+            }
+        }
+
+        [Fact]
         public void StartAndPauseModel_WriteACommandOnlyAfterYes()
         {
             frmMap map = NewMap(db.NewProgram());
