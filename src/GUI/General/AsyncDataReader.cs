@@ -218,7 +218,7 @@ namespace DetectorThinClient.GUI.General
                     }
 
                     // update models data
-                    str0 = "select top 1 * from ModelData order by TimeStamp desc";
+                    string str1 = "select top 1 * from ModelData order by TimeStamp desc";
                     for (int j = 0; j < owner.myDataRepository.Models.Length; j++)
                     {
                         if (owner.myDataRepository.Models[j].Name != null)
@@ -227,7 +227,7 @@ namespace DetectorThinClient.GUI.General
                             if (tempDBInd0 != -1)
                             {
                                 dReader = null;
-                                if (owner.myDBManager.GetDataReader(str0, tempDBInd0, ref dReader))
+                                if (owner.myDBManager.GetDataReader(str1, tempDBInd0, ref dReader))
                                 {
                                     if (dReader != null)
                                     {
