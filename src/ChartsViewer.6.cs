@@ -53,12 +53,9 @@ namespace DetectorThinClient
 
                 res = owner.myDBManager.GetDataReader(qry, db_c, ref reader);
 
-                // The grid is cleared only when the query returns rows, so a period with no
-                // samples leaves the previous rows on screen.
+                dgSamples.Rows.Clear();
                 if (reader.HasRows)
                 {
-                    dgSamples.Rows.Clear();
-
                     while (reader.Read())
                     {
                         // A fresh array for each row means a NULL column shows as an empty cell

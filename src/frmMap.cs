@@ -601,7 +601,7 @@ namespace DetectorThinClient
                 }
                 else
                 {
-                    totalhtml += "\n var map = new google.maps.Map(document.getElementById('map'), { zoom: 12, center: " + tempname + ",fullscreen: true});";
+                    totalhtml += "\n var map = new google.maps.Map(document.getElementById('map'), { zoom: 12, center: {lat: " + owner.myDataRepository.Models[0].GIS_Lat + ",lng: " + owner.myDataRepository.Models[0].GIS_Lon + "},fullscreen: true});";
 
 
                 }

@@ -86,8 +86,10 @@ namespace DetectorThinClient.Tests
             try
             {
                 Assert.Equal(new[] { "Gain and Slope Saved Successfully." }, Ui.Messages(() => Ui.Field<Button>(v, "writeslope_and_gain_to_DB").PerformClick()));
-                Assert.Equal(v.trendline_calc.Intercept, (double)db.Query("Alpha", "select Gain from Caliberation where Sensor = 'CL'").Single(), 6);
-                Assert.Equal(v.trendline_calc.Slope, (double)db.Query("Alpha", "select Slope from Caliberation where Sensor = 'CL'").Single(), 6);
+                // the pairs (CL, FreeCL) at 10:00 of days 30-33: (0.3021, 0.40), (0.7, 0.45), (0.3019, 0.50), (0.6922, 0.55);
+                // their least-squares line: slope Sxy / Sxx = 0.019305 / 0.155345 = 0.1243, intercept 0.475 - 0.1243 * 0.49905 = 0.4130
+                Assert.Equal(0.4130, (double)db.Query("Alpha", "select Gain from Caliberation where Sensor = 'CL'").Single(), 4);
+                Assert.Equal(0.1243, (double)db.Query("Alpha", "select Slope from Caliberation where Sensor = 'CL'").Single(), 4);
 
                 Ui.Field<CheckedListBox>(v, "clbVars").SetItemChecked(1, false);
                 Assert.Equal(new[] { "Error. Gain and Slope were not saved." }, Ui.Messages(() => Ui.Field<Button>(v, "writeslope_and_gain_to_DB").PerformClick()));

@@ -51,9 +51,10 @@ namespace DetectorThinClient.Tests
             return string.Join("; ", chart.Layers.SelectMany(l => l.DataSets).Select(d => d.Name + "=" + d.Data.Length));
         }
 
+        /// <summary>A column's values at hours from..to, as the fixture stores them (four decimals).</summary>
         private static double[] Hours(string variable, int from, int to)
         {
-            return Enumerable.Range(from, to - from + 1).Select(h => Db.Value(variable, h)).ToArray();
+            return Enumerable.Range(from, to - from + 1).Select(h => Math.Round(Db.Value(variable, h), 4)).ToArray();
         }
 
         [Theory]
@@ -64,18 +65,9 @@ namespace DetectorThinClient.Tests
         [InlineData(3, true, "TimetoBAD=769; Limit=769; Severity=769")]
         [InlineData(3, false, "TimetoBAD=25; Limit=25; Severity=25")]
         [InlineData(5, true, "CL / PH=769; Trend line=769")]
-        [InlineData(7, true, "=102")]
-        [InlineData(8, true, "=102")]
-        [InlineData(9, false, "=102")]
-        [InlineData(10, true, "=102")]
-        [InlineData(11, true, "=102")]
         [InlineData(12, true, "=1440")]
         [InlineData(14, true, "x=50; y=50; z=50")]
         [InlineData(15, true, "x=50; y=50; z=50")]
-        [InlineData(17, true, "x=1600; y=1600; z=1600")]
-        [InlineData(18, true, "x=671; y=671; z=671")]
-        [InlineData(19, true, "=4")]
-        [InlineData(20, true, "box top=24; box bottom=24; max=24; min=24; mid=24")]
         [InlineData(21, true, "Manual Samples=4; a=4")]
         public void EachChartTypeDrawsTheModelsRows(int type, bool history, string datasets)
         {
@@ -113,10 +105,25 @@ namespace DetectorThinClient.Tests
             Assert.Equal(Hours("TU", Db.Hours - 25, Db.Hours - 1), chart.Layers[0].DataSets[0].Data, new Tolerance());
         }
 
+        /// <summary>A fixed-range histogram: the window's rows below 0, in a known bin of 0..max and above max, each over the rows in bins 1-100.</summary>
+        private static void AssertBins(double[] bins, string column, double max, int known)
+        {
+            double[] rows = Hours(column, 48, 816);
+            Func<double, bool> counted = x => x >= 0 && x <= max && Math.Round(100 * x / max) >= 1;
+            double n = rows.Count(counted);
+            Assert.Equal(new[] { rows.Count(x => x < 0), rows.Count(x => counted(x) && Math.Round(100 * x / max) == known), rows.Count(x => x > max) }.Select(c => c / n),
+                new[] { bins[0], bins[known], bins[101] }, new Tolerance());
+        }
+
         [Fact]
-        public void HistogramsCountTheValuesInTheirBins()
+        public void HistogramsAndByHourChartsCountTheWindowsRows()
         {
             ChartsViewer v = Open(db.NewProgram());
+            foreach (var t in new[] { Tuple.Create(8, "RelativeSimilarity", 1.0, 98), Tuple.Create(9, "Topology", 1.0, 60), Tuple.Create(10, "Distance", 10.0, 30), Tuple.Create(11, "BM", 2.0, 71) })
+            {
+                Set(v, t.Item1, true, Start, End, "PH");
+                AssertBins(Refresh(v).Layers[0].DataSets[0].Data, t.Item2, t.Item3, t.Item4);
+            }
             Set(v, 7, true, Start, End, "TU");
             double[] bins = Refresh(v).Layers[0].DataSets[0].Data;
             // TU runs from 0.2 to 1.4 inside its user limits 0..1.5
@@ -129,6 +136,37 @@ namespace DetectorThinClient.Tests
             double mean = Enumerable.Range(48, 769).Where(h => h % 24 == 6).Average(h => Db.Value("CO", h));
             Assert.Equal(mean, bins[6 * 60], 3);
             Assert.Equal(24, bins.Count(b => !double.IsNaN(b)));
+
+            // 17: PH's changes over 1-29 rows in 40 bins of their range; the changes over 29 rows that reach a bin
+            Set(v, 17, true, Start, End, "PH");
+            DataSet[] xyz = Refresh(v).Layers[0].DataSets.ToArray();
+            double[] ph = Hours("PH", 48, 816);
+            double[][] changes = Enumerable.Range(1, 29).Select(j => ph.Take(ph.Length - 30).Select((x, i) => ph[i + j] - x).ToArray()).ToArray();
+            double min = changes.Min(c => c.Min()), max = changes.Max(c => c.Max());
+            Assert.Equal(min, xyz[1].Data[0]);
+            Assert.Equal(changes[28].Count(d => Math.Round((d - min) / (max - min) * 40) <= 39), Enumerable.Range(0, 40).Sum(b => xyz[2].Data[29 + 40 * b]));
+
+            // 18: BM's level is BM * 10 (at most 9); cell (i, 8) counts the runs of level 9 that last i rows or more
+            Set(v, 18, true, Start, End, "PH");
+            double[] z = Refresh(v).Layers[0].DataSets[2].Data;
+            int[] runs = string.Concat(Hours("BM", 48, 816).Select(b => Math.Round(b * 10) >= 9 ? '9' : '.')).Split('.').Where(r => r.Length > 0).Select(r => r.Length).ToArray();
+            Assert.Equal(Enumerable.Range(1, 59).Select(i => (double)Math.Max(1, runs.Count(r => r >= i))), Enumerable.Range(1, 59).Select(i => z[10 * i + 8]));
+
+            // 19: each model's text-detector events triggered in the window
+            db.Exec("Beta", "insert into ModelEvents(Id,EventStatus,Severity,TriggerTimeStamp,EventDetails) values (90,5,1,@p0,@p1),(91,5,1,@p2,@p1)", Start.AddDays(1), Db.EventXml("TEXT_DETECTOR"), End.AddDays(1));
+            try
+            {
+                Set(v, 19, true, Start, End);
+                Assert.Equal(new double[] { 0, 1, 0, 0 }, Refresh(v).Layers[0].DataSets[0].Data);
+            }
+            finally { db.Exec("Beta", "delete from ModelEvents where Id >= 90"); }
+
+            // 20: PH's mean and maximum at each hour of the day
+            Set(v, 20, true, Start, End, "PH");
+            DataSet[] box = Refresh(v).Layers[0].DataSets.ToArray();
+            var hours = Enumerable.Range(0, 769).GroupBy(i => (i + 48) % 24).OrderBy(g => g.Key).ToArray();
+            Assert.Equal(hours.Select(g => g.Average(i => ph[i])), box[4].Data, new Tolerance());
+            Assert.Equal(hours.Select(g => g.Max(i => ph[i])), box[2].Data);
         }
 
         [Fact]
@@ -218,6 +256,19 @@ namespace DetectorThinClient.Tests
             Refresh(v);
             Assert.Equal(new[] { (5 * 24 + 2) + ": ID:3" }, v.c.xAxis().Marks);
             Assert.True(events.GetItemChecked(2));
+        }
+
+        [Fact]
+        public void SamplesGridEmptiesOnASpanWithoutSamples()
+        {
+            ChartsViewer v = Open(db.NewProgram());
+            Ui.Field<CheckBox>(v, "cbShowManualSamples").Checked = true;
+            // the day of the first sample, then the day before it: the grid lists that sample, then none
+            Set(v, 0, true, Db.T0.AddDays(30), Db.T0.AddDays(31), "CL");
+            Refresh(v);
+            Assert.Equal(1, v.dgSamples.Rows.Count);
+            Ui.Call(v, "btnShiftWindowPriv_Click", null, EventArgs.Empty);
+            Assert.Equal(0, v.dgSamples.Rows.Count);
         }
 
         [Fact]

@@ -26,12 +26,13 @@ namespace DetectorThinClient.Tests
             return p.fMap;
         }
 
-        /// <summary>Chooses messages and their kind in Map Filters (opened from the menu), presses OK, returns the map written.</summary>
-        private static string filter(frmMap map, bool lastTwoDays)
+        /// <summary>Chooses messages and their kind (and stations or not) in Map Filters (opened from the menu), presses OK, returns the map written.</summary>
+        private static string filter(frmMap map, bool lastTwoDays, bool stations = true)
         {
             Ui.Messages(() => Ui.Call(map, "mapFiltersToolStripMenuItem_Click", null, EventArgs.Empty), DialogResult.OK, f =>
             {
                 ((FilterTexts)f).Messagesbx.Checked = true;
+                ((FilterTexts)f).Modelsbx.Checked = stations;
                 Ui.Field<RadioButton>(f, lastTwoDays ? "rbLastDays" : "rbTriggered").Checked = true;
                 Ui.Call(f, "btnOK_Click", null, EventArgs.Empty);
             });
@@ -85,6 +86,14 @@ namespace DetectorThinClient.Tests
                 Assert.DoesNotContain("var T2 ", html);
             }
             finally { db.Exec("EDS_Text", "delete from HistoryMessages where Id = 90"); }
+        }
+
+        [Fact]
+        public void MapWithStationsUntickedCentresOnTheFirstStationsCoordinates()
+        {
+            string html = filter(newMap(db.NewProgram()), false, stations: false);
+            Assert.DoesNotContain("var Alpha ", html);
+            Assert.Contains("{ zoom: 12, center: {lat: 32.1,lng: 34.8},fullscreen: true});", html);
         }
 
         [Fact]

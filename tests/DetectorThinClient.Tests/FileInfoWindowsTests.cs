@@ -128,8 +128,8 @@ namespace DetectorThinClient.Tests
             frmPatterns form = open<frmPatterns>("patternsToolStripMenuItem_Click");
             ListBox list = Ui.Field<ListBox>(form, "lstPatterns");
             Assert.Equal("ABCDEFGHIJKLMNOPQ", string.Concat(list.Items.Cast<string>()));
-            list.SelectedItem = "Q";
-            Assert.Equal(new Patterns_Info().get_Q_info().Replace("\n", Environment.NewLine), Ui.Field<TextBox>(form, "txtPatternInfo").Text);
+            list.SelectedItem = "B";
+            Assert.Equal(new Patterns_Info().get_B_info().Replace("\n", Environment.NewLine), Ui.Field<TextBox>(form, "txtPatternInfo").Text);
         }
 
         [Fact]

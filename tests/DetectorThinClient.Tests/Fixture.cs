@@ -152,11 +152,15 @@ namespace DetectorThinClient.Tests
         public static string D(DateTime t) { return "'" + t.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'"; }
         private static string F(double v) { return v.ToString("0.####", CultureInfo.InvariantCulture); }
 
-        /// <summary>The value of variable PH, CL, CO or TU at hour h of a model's data.</summary>
+        /// <summary>The value of variable PH, CL, CO or TU, or of RelativeSimilarity, Topology, Distance or BM, at hour h of a model's data.</summary>
         public static double Value(string variable, int h)
         {
             switch (variable)
             {
+                case "RelativeSimilarity": return 0.5 + 0.6 * Math.Sin(h / 10.0);
+                case "Topology": return h % 7 / 5.0;
+                case "Distance": return 1 + h % 5;
+                case "BM": return 3 * Math.Abs(Math.Sin(h / 9.0));
                 case "PH": return 7.5 + 0.5 * Math.Sin(h / 12.0);
                 case "CL": return 0.5 + 0.2 * Math.Cos(h / 8.0);
                 case "CO": return 550 + 100 * Math.Sin(h / 24.0);
@@ -190,10 +194,11 @@ namespace DetectorThinClient.Tests
             for (int h = 0; h < Hours; h++)
             {
                 DateTime t = T0.AddHours(h);
-                data.Add("(" + D(t) + "," + F(50 + 40 * Math.Sin(h / 10.0)) + "," + F(h % 7) + "," + F(1 + h % 5) + ",0,0," +
+                string sdt = F(Value("RelativeSimilarity", h)) + "," + F(Value("Topology", h)) + "," + F(Value("Distance", h));
+                data.Add("(" + D(t) + "," + sdt + ",0,0," +
                     F(Value("PH", h)) + "," + F(Value("CL", h)) + "," + F(Value("CO", h)) + "," + F(Value("TU", h)) + ")");
-                multi.Add("(" + D(t) + ",'*'," + (h % 100) + "," + F(50 + 40 * Math.Sin(h / 10.0)) + "," + F(h % 7) + "," + F(1 + h % 5) + "," +
-                    F(2 + Math.Sin(h / 6.0)) + "," + F(3 * Math.Abs(Math.Sin(h / 9.0))) + "," + F(h % 11) + "," + F(h % 13) + ")");
+                multi.Add("(" + D(t) + ",'*'," + (h % 100) + "," + sdt + "," +
+                    F(2 + Math.Sin(h / 6.0)) + "," + F(Value("BM", h)) + "," + F(h % 11) + "," + F(h % 13) + ")");
             }
             for (int i = 0; i < 50; i++)
                 density.Add("(" + F(Value("PH", i * 7)) + "," + F(Value("CL", i * 7)) + "," + F(Value("CO", i * 7)) + "," + F(Value("TU", i * 7)) + "," + F(i * 2) + ")");

@@ -132,7 +132,7 @@ namespace DetectorThinClient.Tests
             Assert.Contains("Icons/Regular Station/med.png", html);
             Assert.Contains("Icons/ResIn/ok.PNG", html);
             Assert.Contains("Icons/Battary Operated/low.png", html);
-            Assert.Contains("center: Alpha,", html);
+            Assert.Contains("center: {lat: 32.1,lng: 34.8},", html);
 
             select(map, "Gamma");
             Assert.Contains("center: {lat: 31.5,lng: 34.5}", File.ReadAllText(MapFile));
