@@ -194,10 +194,11 @@ namespace DetectorThinClient.Tests
             for (int h = 0; h < Hours; h++)
             {
                 DateTime t = T0.AddHours(h);
-                string sdt = F(Value("RelativeSimilarity", h)) + "," + F(Value("Topology", h)) + "," + F(Value("Distance", h));
-                data.Add("(" + D(t) + "," + sdt + ",0,0," +
+                // RelativeSimilarity, Topology and Distance, alike in ModelData and ModelMulti
+                string scores = F(Value("RelativeSimilarity", h)) + "," + F(Value("Topology", h)) + "," + F(Value("Distance", h));
+                data.Add("(" + D(t) + "," + scores + ",0,0," +
                     F(Value("PH", h)) + "," + F(Value("CL", h)) + "," + F(Value("CO", h)) + "," + F(Value("TU", h)) + ")");
-                multi.Add("(" + D(t) + ",'*'," + (h % 100) + "," + sdt + "," +
+                multi.Add("(" + D(t) + ",'*'," + (h % 100) + "," + scores + "," +
                     F(2 + Math.Sin(h / 6.0)) + "," + F(Value("BM", h)) + "," + F(h % 11) + "," + F(h % 13) + ")");
             }
             for (int i = 0; i < 50; i++)
