@@ -36,8 +36,8 @@ namespace DetectorThinClient
         public List<string> AlarmingVars = new List<string>();
         public int RequestedChartModelIndex;
         public string RequestedChartModelName;
-        // the alarm statuses that OneMinuteProcess saw at its previous run (the background reader
-        // writes them too); null until its first run, which only records them
+        // the alarm statuses that OneMinuteProcess saw at its previous run, whatever the background
+        // reader has read since; null until its first run, which only records them
         private Dictionary<string, string> seenAlarms;
 
         internal Program(Credentials credentials)
