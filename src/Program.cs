@@ -37,7 +37,7 @@ namespace DetectorThinClient
         public int RequestedChartModelIndex;
         public string RequestedChartModelName;
         // the alarm statuses that OneMinuteProcess saw at its previous run, whatever the background
-        // reader has read since; null until its first run, which only records them
+        // reader has read since; before its first run, those the models were loaded with
         private Dictionary<string, string> seenAlarms;
 
         internal Program(Credentials credentials)
@@ -47,6 +47,9 @@ namespace DetectorThinClient
             myDBManager = new DBManager(myLogManager, credentials.getServer(), credentials.getUsername(), credentials.getpassword());
             mySQLManager = new SQLManager(this);
             myDataRepository = new DataRepository(this);
+            seenAlarms = new Dictionary<string, string>();
+            foreach (ModelProperties model in myDataRepository.Models)
+                if (model.Name != null) seenAlarms[model.Name] = model.AlarmStatus;
         }
 
         [STAThread]

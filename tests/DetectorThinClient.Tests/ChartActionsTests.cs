@@ -125,7 +125,6 @@ namespace DetectorThinClient.Tests
         {
             Program program = db.NewProgram();
             MainWindowTests.NewMap(program);
-            program.OneMinuteProcess();
             db.Exec("MindsetDetectorSystem", "update ModelsList set ModelAlarmStatus = 3 where ModelName = 'Alpha'");
             try
             {
