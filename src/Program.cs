@@ -47,9 +47,7 @@ namespace DetectorThinClient
             myDBManager = new DBManager(myLogManager, credentials.getServer(), credentials.getUsername(), credentials.getpassword());
             mySQLManager = new SQLManager(this);
             myDataRepository = new DataRepository(this);
-            seenAlarms = new Dictionary<string, string>();
-            foreach (ModelProperties model in myDataRepository.Models)
-                if (model.Name != null) seenAlarms[model.Name] = model.AlarmStatus;
+            seenAlarms = alarmStatuses();
         }
 
         [STAThread]
@@ -101,9 +99,7 @@ namespace DetectorThinClient
             {
                 new AsyncDataReader(this).get_data_once();
                 Dictionary<string, string> before = seenAlarms;
-                seenAlarms = new Dictionary<string, string>();
-                foreach (ModelProperties model in myDataRepository.Models)
-                    if (model.Name != null) seenAlarms[model.Name] = model.AlarmStatus;
+                seenAlarms = alarmStatuses();
 
                 conn = myDBManager.GetFreeDBConn("OneMinuteProcess");
                 fMap.LastConnectionStatus = conn != -1;
@@ -114,7 +110,7 @@ namespace DetectorThinClient
                 {
                     ModelProperties model = myDataRepository.Models[i];
                     string old;
-                    if (model.Name == null || before == null || !before.TryGetValue(model.Name, out old)) continue;
+                    if (model.Name == null || !before.TryGetValue(model.Name, out old)) continue;
                     if (alarmLevel(seenAlarms[model.Name]) <= alarmLevel(old)) continue;
                     RequestedChartModelName = model.Name;
                     RequestedChartModelIndex = i;
@@ -134,6 +130,15 @@ namespace DetectorThinClient
                 myDBManager.FreeDBConn(conn);
                 myLogManager.AddLine2LogFile(exc.Message, GetType().Name, MethodBase.GetCurrentMethod().Name, 5, Thread.CurrentThread.Name);
             }
+        }
+
+        /// <summary>Model name -> the alarm status it holds now.</summary>
+        private Dictionary<string, string> alarmStatuses()
+        {
+            Dictionary<string, string> statuses = new Dictionary<string, string>();
+            foreach (ModelProperties model in myDataRepository.Models)
+                if (model.Name != null) statuses[model.Name] = model.AlarmStatus;
+            return statuses;
         }
 
         /// <summary>1-3 for an alarm of that severity, 0 for any other status.</summary>
