@@ -50,15 +50,12 @@ namespace DetectorThinClient
         "or change of water source with water of two different sources or qualities in the pipe.  This one seems overly complicated and I expect it to be uncommon.";
     }
 
-    /// <summary>
-    /// The second cause is not preceded by "\n", so it follows the first on the same line.
-    /// </summary>
     public string get_E_info() {
       return "Potential Causes:" +
         "\n 1.This seems unlikely.The more likely version is LEFT_SIDE_POSITIVE_HUMP." +
         "That is because dispersion and diffusion for a flowing fluid look like the other signal." +
         "This signal is what you might see if water were stagnant and a contaminant were introduced immediately at the measurement point " +
-        "2.Maybe this could be a pressure transient in a pipeline.  I have not studied those, but it makes sense that pressure could go up and down symmetrically.";
+        "\n 2.Maybe this could be a pressure transient in a pipeline.  I have not studied those, but it makes sense that pressure could go up and down symmetrically.";
     }
 
     /// <summary>

@@ -80,10 +80,11 @@ namespace DetectorThinClient
 
             try
             {
-                // Both grids are recreated on each call so counts from an earlier run are not
-                // carried into this one.
+                // Both grids are recreated and the sums reset on each call so counts from an
+                // earlier run are not carried into this one.
                 drilldowngrid = new string[19, 19];
                 scores = new int[19, 19];
+                diagonalsum = totalsum = notclassifiedsum = 0;
 
                 Results = new DataTable();
 

@@ -104,15 +104,9 @@ namespace DetectorThinClient.GUI.General
                                             // Add Model Variables Values to the current models variables
                                             for (i = 6; i < dReader.FieldCount; i++)
                                             {
-                                                // A DBNull column leaves varName and varValue
-                                                // holding the previous non-null column's pair, so
-                                                // the match below repeats the earlier assignment
-                                                // instead of clearing the variable.
-                                                if (dReader[i] != DBNull.Value)
-                                                {
-                                                    varName = dReader.GetName(i);
-                                                    varValue = dReader.GetValue(i).ToString();
-                                                }
+                                                // A DBNull column clears the variable's value.
+                                                varName = dReader.GetName(i);
+                                                varValue = dReader[i] != DBNull.Value ? dReader.GetValue(i).ToString() : null;
 
                                                 if (owner.myDataRepository.Models[j].Variables == null)
                                                 {
@@ -238,11 +232,8 @@ namespace DetectorThinClient.GUI.General
                                                 // Add Model Variables Values to the current models variables
                                                 for (i = 6; i < dReader.FieldCount; i++)
                                                 {
-                                                    if (dReader[i] != DBNull.Value)
-                                                    {
-                                                        varName = dReader.GetName(i);
-                                                        varValue = dReader.GetValue(i).ToString();
-                                                    }
+                                                    varName = dReader.GetName(i);
+                                                    varValue = dReader[i] != DBNull.Value ? dReader.GetValue(i).ToString() : null;
 
                                                     if (owner.myDataRepository.Models[j].Variables == null)
                                                     {
