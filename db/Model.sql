@@ -8,10 +8,10 @@ CREATE TABLE ModelData (
     Distance float,
     AlarmStatus int,
     UserTag int,
-    PH float NOT NULL,
-    CL float NOT NULL,
-    CO float NOT NULL,
-    TU float NOT NULL
+    PH float,
+    CL float,
+    CO float,
+    TU float
 )
 GO
 CREATE TABLE ModelMulti (

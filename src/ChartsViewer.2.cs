@@ -29,7 +29,7 @@ namespace DetectorThinClient
             bool saved = false;
             double spotvalue;
             string varname = "";
-            // Room for at most 100000 automatic readings in the queried window.
+            // Room for 100000 automatic readings in the queried window, doubled when full.
             double[] dataX1 = new double[100000];
             double[] dataY = new double[100000];
             DateTime[] dataTime = new DateTime[100000];
@@ -37,9 +37,10 @@ namespace DetectorThinClient
             DateTime ASET;
             int index;
             List<int> indexes_approved = new List<int>();
+            List<double> values_approved = new List<double>();
             string[] timelabels = new string[24];
             double min_automatic = 0;
-            double min_manual = 10;
+            double max_manual = 0;
             string chartTitle = this.cmbChartType.Text.Split('-')[1] + " ";
             try
             {
@@ -52,6 +53,7 @@ namespace DetectorThinClient
                 if (dbConnIndx == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    this.Cursor = System.Windows.Forms.Cursors.Default;
                     return;
                 }
                 sqlcmd = "Select * from ModelData";
@@ -84,6 +86,7 @@ namespace DetectorThinClient
                         // Zero automatic readings are skipped as well as nulls, so they can never
                         // be paired with a manual sample.
                         if (Convert.ToDouble(reader[varname].ToString()) == 0) continue;
+                        if (i == dataX1.Length) { Array.Resize(ref dataX1, 2 * i); Array.Resize(ref dataTime, 2 * i); }
                         dataX1[i] = Convert.ToDouble(reader[varname].ToString());
                         dataTime[i] = Convert.ToDateTime(reader["TimeStamp"].ToString());
                         i++;
@@ -132,11 +135,11 @@ namespace DetectorThinClient
                         index = Array.FindIndex(dataTime, ele => ele.AddMinutes(-1 * ele.Minute).AddSeconds(-1 * ele.Second).CompareTo(
                         TSET.AddMinutes(-1 * TSET.Minute).AddSeconds(-1 * TSET.Second)) == 0);
                         if (index == -1) continue;
-                        // When several samples fall into the same hour, each later one overwrites
-                        // dataY at that index, and the index is added to indexes_approved again.
-                        dataY[index] = Convert.ToDouble(reader[varname].ToString());
+                        // Each sample keeps its own value, so several samples in the same hour
+                        // each give a point against that hour's reading.
+                        values_approved.Add(Convert.ToDouble(reader[varname].ToString()));
                         min_automatic = Math.Min(min_automatic, Convert.ToDouble(reader[varname].ToString()));
-                        min_manual = Math.Min(min_manual, Convert.ToDouble(reader[varname].ToString()));
+                        max_manual = Math.Max(max_manual, Convert.ToDouble(reader[varname].ToString()));
                         indexes_approved.Add(index);
                     }
                     reader.Close();
@@ -157,15 +160,15 @@ namespace DetectorThinClient
                     dataX2[k] = dataX1[indexes_approved.ElementAt(k)];
                 }
                 dataX1 = dataX2;
-                dataY = dataY.Where(y => indexes_approved.Contains(Array.LastIndexOf(dataY, y))).ToArray();
+                dataY = values_approved.ToArray();
                 c.addScatterLayer(dataX1, dataY, "Manual Samples", 3, 9);
                 c.yAxis().setTitle("Manual Sample", "Arial Bold Italic", 12);
                 c.xAxis().setTitle("Automatic Sample", "Arial Bold Italic", 12);
                 c.yAxis().setAutoScale(0, 0);
-                // Both axis bounds come from the manual values. min_automatic starts at 0 and
-                // min_manual starts at 10, so the lower bound is at most -2 and the upper bound at
-                // most 12, with 0.2 steps.
-                c.yAxis().setLinearScale(min_automatic - 2, min_manual + 2, 0.2);
+                // Both axis bounds come from the manual values. min_automatic and max_manual
+                // start at 0, so the lower bound is at most -2 and the upper bound at least 2,
+                // with 0.2 steps.
+                c.yAxis().setLinearScale(min_automatic - 2, max_manual + 2, 0.2);
                 c.yAxis().setMargin(15);
                 // Aggiusto il titolo in base all'analisi che si fa
                 c.addTitle(chartTitle);
@@ -271,6 +274,7 @@ namespace DetectorThinClient
                 if (dbConnIndx == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    this.Cursor = System.Windows.Forms.Cursors.Default;
                     return;
                 }
                 sqlcmd = "Select * from ModelData";
@@ -324,6 +328,7 @@ namespace DetectorThinClient
                     if (dbConnIndx == -1)
                     {
                         MessageBox.Show("Unable to get free database connection");
+                        this.Cursor = System.Windows.Forms.Cursors.Default;
                         return;
                     }
                     sqlcmd = "Select * from ModelData";
@@ -383,9 +388,9 @@ namespace DetectorThinClient
                         // whiskers span min to max, and the mid mark is the mean.
                         qryValue1[i] = qryValue4[i] + stddev;
                         qryValue5[i] = qryValue4[i] - stddev;
-                        // min_y starts at 0, so the first hour's minimum replaces it. max_y starts
+                        // The first hour with data replaces min_y's starting 0. max_y starts
                         // at 10 and only grows, so the axis top is at least 12.
-                        if (min_y == 0 || qryValue3[i] < min_y) min_y = qryValue3[i];
+                        if (values.Take(i).All(v => v.Count == 0) || qryValue3[i] < min_y) min_y = qryValue3[i];
                         if (max_y == 0 || qryValue2[i] > max_y) max_y = qryValue2[i];
                     }
                     else
@@ -495,6 +500,7 @@ namespace DetectorThinClient
                         if (dbConnIndx == -1)
                         {
                             MessageBox.Show("Unable to get free database connection");
+                            this.Cursor = System.Windows.Forms.Cursors.Default;
                             return;
                         }
                         sqlcmd = "Select count(*) as total from ModelEvents";

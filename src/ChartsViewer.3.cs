@@ -39,7 +39,7 @@ namespace DetectorThinClient
                 Chart.setLicenseCode("CHARTDIRECTOR-LICENSE-CODE");
 
                 // Unchecked plots RelativeSimilarity and checked plots Similarity; both land in
-                // datapointa under the same series.
+                // datapointa, under the series and axis title of the column read.
                 if (!cbShowAbsolutCases.Checked)
                 {
                     sql = "Select TimeStamp,RelativeSimilarity,Topology,Distance,BADDistance from ModelMulti with(nolock)";
@@ -108,6 +108,7 @@ namespace DetectorThinClient
                 if (freedbconnid == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    Cursor = Cursors.Default;
                     return;
                 }
 
@@ -121,6 +122,7 @@ namespace DetectorThinClient
                     owner.myDBManager.FreeDBConn(freedbconnid);
                     MessageBox.Show("Unable to Read selected data. See log file for details");
                     Cursor = Cursors.Default;
+                    return;
                 }
 
                 // stopReport is tested once per row and reset so the next chart starts unstopped.
@@ -201,9 +203,9 @@ namespace DetectorThinClient
                 c.xAxis().setTitle("Dates", "Arial Bold", 10);
                 c.xAxis().setLabelStyle("Arial Bold", 10);
                 LineLayer layer = c.addLineLayer();
-                c.yAxis().setTitle("R-Similarity").setAlignment(Chart.TopLeft2);
+                c.yAxis().setTitle(cbShowAbsolutCases.Checked ? "Similarity" : "R-Similarity").setAlignment(Chart.TopLeft2);
                 c.yAxis().setColors(0xcc0000, 0xcc0000, 0xcc0000);
-                layer.addDataSet(datapointa, 0xcc0000, "R-Similarity");
+                layer.addDataSet(datapointa, 0xcc0000, cbShowAbsolutCases.Checked ? "Similarity" : "R-Similarity");
 
 
                 if (cbShowTopolog.CheckState == CheckState.Checked)
@@ -313,7 +315,7 @@ namespace DetectorThinClient
             bool retvalue;
             SqlDataReader mydatareader = null;
             string tmpsql;
-            int freedbconnid;
+            int freedbconnid = -1;
             string timestamp = "";
             string rulestring = "";
             DateTime ts;
@@ -349,16 +351,16 @@ namespace DetectorThinClient
 
                         }
                         mydatareader.Close();
-                        owner.myDBManager.FreeDBConn(freedbconnid);
                     }
                 }
+                owner.myDBManager.FreeDBConn(freedbconnid);
 
                 return rangecollection;
 
             }
             catch (Exception ex)
             {
-
+                owner.myDBManager.FreeDBConn(freedbconnid);
                 owner.myLogManager.AddLine2LogFile(ex.Message, this.GetType().Name, MethodInfo.GetCurrentMethod().Name, 4,
                                                 Thread.CurrentThread.Name);
             }
@@ -376,7 +378,7 @@ namespace DetectorThinClient
             bool retvalue = false;
             DateTime stoptime = new DateTime();
             DateTime starttime = new DateTime();
-            // 0.1 remains the limit only when the policy's P1 is NULL.
+            // 0.1 remains the limit when the policy has no row or its P1 is NULL.
             double bmlimit = 0.1;
             string title = cmbChartType.Text.Split('-')[1] + " ";
             string[] timestamps = new string[1000000];
@@ -394,11 +396,11 @@ namespace DetectorThinClient
                 if (freedbconnid == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    Cursor = Cursors.Default;
                     return;
                 }
                 // Only the first row returned is used, and without an ORDER BY the server decides
-                // which row comes first. An empty result makes Read return false and the column
-                // lookup throw, so no chart is drawn.
+                // which row comes first. An empty result keeps the default limit.
                 sql = "Select P1 as 'BMLimit' from ModelAlertPolicy with(nolock) where AlarmTypeKey = 256";
                 lblLoadingMsg.Text = "Going to database...";
                 Application.DoEvents();
@@ -408,9 +410,9 @@ namespace DetectorThinClient
                     MessageBox.Show("Unable to Read selected data. See log file for details");
                     owner.myDBManager.FreeDBConn(freedbconnid);
                     Cursor = Cursors.Default;
+                    return;
                 }
-                mydatareader.Read();
-                if (mydatareader["BMLimit"] != DBNull.Value)
+                if (mydatareader.Read() && mydatareader["BMLimit"] != DBNull.Value)
                 {
                     // P1 must be stored as float for this unboxing to succeed.
                     bmlimit = ((double)mydatareader["BMLimit"]);
@@ -460,6 +462,7 @@ namespace DetectorThinClient
                 {
                     MessageBox.Show("Unable to get free database connection");
                     owner.myDBManager.FreeDBConn(freedbconnid);
+                    Cursor = Cursors.Default;
                     return;
                 }
                 lblLoadingMsg.Text = "Going to database...";
@@ -470,6 +473,7 @@ namespace DetectorThinClient
                     MessageBox.Show("Unable to Read selected data. See log file for details");
                     owner.myDBManager.FreeDBConn(freedbconnid);
                     Cursor = Cursors.Default;
+                    return;
                 }
 
                 while (mydatareader.Read())
@@ -584,7 +588,6 @@ namespace DetectorThinClient
                 owner.myDBManager.FreeDBConn(freedbconnid);
                 Cursor = Cursors.Default;
 
-                owner.myDBManager.FreeDBConn(freedbconnid);
                 lblLoadingMsg.Text = "Ready.";
 
                 if (makePDF)
@@ -618,7 +621,7 @@ namespace DetectorThinClient
             bool retvalue = false;
             DateTime stoptime = new DateTime();
             DateTime starttime = new DateTime();
-            // 30 remains the limit only when the policy's P1 is NULL.
+            // 30 remains the limit when the policy has no row or its P1 is NULL.
             double limit = 30;
             string[] timestamps = new string[1000000];
             double[] datapointa = new double[1000000];
@@ -634,6 +637,7 @@ namespace DetectorThinClient
                 if (freedbconnid == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    Cursor = Cursors.Default;
                     return;
                 }
                 sql = "Select P1 as 'BADDistance' from ModelAlertPolicy with(nolock) where AlarmTypeKey = 128";
@@ -643,14 +647,16 @@ namespace DetectorThinClient
                 if (!retvalue)
                 {
                     MessageBox.Show("Unable to Read selected data. See log file for details");
+                    owner.myDBManager.FreeDBConn(freedbconnid);
                     Cursor = Cursors.Default;
+                    return;
                 }
-                mydatareader.Read();
-                if (mydatareader["BADDistance"] != DBNull.Value)
+                if (mydatareader.Read() && mydatareader["BADDistance"] != DBNull.Value)
                 {
                     limit = ((double)mydatareader["BADDistance"]);
                 }
                 mydatareader.Close();
+                owner.myDBManager.FreeDBConn(freedbconnid);
 
                 // Unlike the other time charts, this one leaves ChartStartDate and ChartEndDate
                 // unchanged.
@@ -686,6 +692,7 @@ namespace DetectorThinClient
                 if (freedbconnid == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    Cursor = Cursors.Default;
                     return;
                 }
                 lblLoadingMsg.Text = "Going to database...";
@@ -694,7 +701,9 @@ namespace DetectorThinClient
                 if (!retvalue)
                 {
                     MessageBox.Show("Unable to Read selected data. See log file for details");
+                    owner.myDBManager.FreeDBConn(freedbconnid);
                     Cursor = Cursors.Default;
+                    return;
                 }
 
                 while (mydatareader.Read())
@@ -818,6 +827,7 @@ namespace DetectorThinClient
                 if (freedbconnid == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    Cursor = Cursors.Default;
                     return;
                 }
                 sql = "Select TimeStamp,relativeSimilarity from ModelMulti with(nolock)";
@@ -850,7 +860,9 @@ namespace DetectorThinClient
                 if (!retvalue)
                 {
                     MessageBox.Show("Unable to Read selected data. See log file for details");
+                    owner.myDBManager.FreeDBConn(freedbconnid);
                     Cursor = Cursors.Default;
+                    return;
                 }
                 recordscount = 0;
                 while (mydatareader.Read())
@@ -872,13 +884,13 @@ namespace DetectorThinClient
                             // Values in [min, max] map linearly onto bins 0 to 100 with
                             // Math.Round, which rounds halves to even. With min 0 and max 1, 0.237
                             // goes to bin 24 and 0.125 to bin 12. A result of 0 (any value under
-                            // 0.005 here) falls outside 1..100 and is neither stored nor counted.
-                            binIndex = (int)System.Math.Round((100.0 * ((value - min) / (max - min))));
+                            // 0.005 here) goes to bin 1.
+                            binIndex = System.Math.Max(1, (int)System.Math.Round((100.0 * ((value - min) / (max - min)))));
                             if ((binIndex >= 1) && (binIndex <= 100))
                             {
                                 datapoints[binIndex]++;
-                                // Only values that reach bins 1 to 100 are counted, so the tallies
-                                // in bins 0 and 101 are left out of the divisor used below.
+                                // Only in-range values are counted, so the tallies in bins 0 and
+                                // 101 are left out of the divisor used below.
                                 recordscount++;
                             }
                         }
@@ -888,10 +900,9 @@ namespace DetectorThinClient
                 for (int k = 0; k < 102; k++)
                 {
                     // Each bin becomes a fraction of the in-range count, and bins 0 and 101 use
-                    // the same divisor, so they can exceed 1. With no in-range rows the divisor is
-                    // 0, and double division gives NaN for empty bins and Infinity for non-empty
-                    // ones instead of throwing.
-                    datapoints[k] = datapoints[k] / recordscount;
+                    // the same divisor, so they can exceed 1. With no in-range rows the bins are
+                    // divided by 1.
+                    datapoints[k] = datapoints[k] / System.Math.Max(recordscount, 1);
                     if (yaslog)
                     {
                         if (datapoints[k] > 0.0)
@@ -910,16 +921,16 @@ namespace DetectorThinClient
                 for (int i = 0; i < 102; ++i)
                     labels[i] = "";
                 // Only five bars get text. With min 0 and max 1 they read 00.00, 00.25, 00.50,
-                // 00.75 and 01.00 under bars 1, 26, 53, 79 and 100. The "00.00" format pads to two
+                // 00.75 and 01.00 under bars 1, 25, 50, 75 and 100. The "00.00" format pads to two
                 // integer digits and rounds to two decimals.
                 labels[1] = min.ToString("00.00");
                 labels[100] = max.ToString("00.00");
 
-                labels[53] = (min + (max - min) / 2.0).ToString("00.00");
+                labels[50] = (min + (max - min) / 2.0).ToString("00.00");
 
-                labels[26] = (min + (max - min) / 4.0).ToString("00.00");
+                labels[25] = (min + (max - min) / 4.0).ToString("00.00");
 
-                labels[79] = (min + 3 * (max - min) / 4.0).ToString("00.00");
+                labels[75] = (min + 3 * (max - min) / 4.0).ToString("00.00");
                 // The label text is parsed back, so HistogramBins receives the two-decimal values
                 // at those five indices and its other entries are left as they were. Parsing and
                 // formatting both follow the current culture.
@@ -956,6 +967,7 @@ namespace DetectorThinClient
                 // Hover text shows the bar's label, which is blank for most bars, and its fraction
                 // or log value.
                 theChart.ImageMap = c.getHTMLImageMap("clickable", "", "title='{xLabel}:{value}'");
+                owner.myDBManager.FreeDBConn(freedbconnid);
                 lblLoadingMsg.Text = "Ready.";
                 Cursor = Cursors.Default;
 

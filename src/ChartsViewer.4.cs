@@ -47,6 +47,7 @@ namespace DetectorThinClient
                 if (dbconnection == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    this.Cursor = Cursors.Default;
                     return;
                 }
               
@@ -97,7 +98,9 @@ namespace DetectorThinClient
                 if (!ok)
                 {
                     System.Windows.Forms.MessageBox.Show("Unable to Read selected data. See log file for details");
+                    owner.myDBManager.FreeDBConn(dbconnection);
                     this.Cursor = Cursors.Default;
+                    return;
                 }
 
                 counter = 0;
@@ -120,8 +123,8 @@ namespace DetectorThinClient
                             // Bin index is the value's position in the range scaled to 0..100 and
                             // rounded; with range 0..1, 0.237 gives 23.7 and lands in bin 24.
                             // Math.Round rounds halves to even, so 0.125 gives 12.5 and lands in
-                            // bin 12, not 13.
-                            index = (int)Math.Round(100 * ((dvalue - lowerbound) / (upperbound - lowerbound)));
+                            // bin 12, not 13. A value that rounds to 0 lands in bin 1.
+                            index = Math.Max(1, (int)Math.Round(100 * ((dvalue - lowerbound) / (upperbound - lowerbound))));
                             if (index >= 1 && index <= 100)
                             {
                                 histogram[index] = histogram[index] + 1;
@@ -135,9 +138,9 @@ namespace DetectorThinClient
                 for (int i = 0; i < (100 + 2); i++)
                 {
                     // Every slot, the two outside slots included, is divided by the count of
-                    // values placed in bins 1..100. For example, 30 hits in bin 24 out of 400
-                    // counted values gives 0.075.
-                    histogram[i] = histogram[i] / counter;
+                    // values placed in bins 1..100, or by 1 when there are none. For example, 30
+                    // hits in bin 24 out of 400 counted values gives 0.075.
+                    histogram[i] = histogram[i] / Math.Max(counter, 1);
                     if (yaslog)
                     {
                        if (histogram[i] > 0)
@@ -154,11 +157,11 @@ namespace DetectorThinClient
 
                 labels1[1] = lowerbound.ToString("00.00");
                 labels1[100] = upperbound.ToString("00.00");
-                // Tick labels sit at fixed slots 1, 26, 53, 79 and 100. With range 0..10 these
+                // Tick labels sit at fixed slots 1, 25, 50, 75 and 100. With range 0..10 these
                 // read "00.00", "02.50", "05.00", "07.50" and "10.00".
-                labels1[(int)(100 / 2) + 3] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
-                labels1[(int)(100 / 4) + 1] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
-                labels1[(int)(3 * 100 / 4) + 4] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[(int)(100 / 2)] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
+                labels1[(int)(100 / 4)] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[(int)(3 * 100 / 4)] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
 
                 for (int i = 0; i < labels1.Length; i++)
                 {
@@ -184,6 +187,7 @@ namespace DetectorThinClient
                 // The image map gives each bar a tooltip with its x label and value.
                 theChart.ImageMap = HistogramChart.getHTMLImageMap("clickable", "",
                       "title='{xLabel}: {value}'");
+                owner.myDBManager.FreeDBConn(dbconnection);
                 lblLoadingMsg.Text = "Ready.";
                 this.Cursor = Cursors.Default;
 
@@ -237,6 +241,7 @@ namespace DetectorThinClient
                 if (dbconnection == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    this.Cursor = Cursors.Default;
                     return;
                 }
                 query = "Select TimeStamp,Distance from ModelMulti with(nolock) ";
@@ -261,7 +266,9 @@ namespace DetectorThinClient
                 if (!ok)
                 {
                     System.Windows.Forms.MessageBox.Show("Unable to Read selected data. See log file for details");
+                    owner.myDBManager.FreeDBConn(dbconnection);
                     this.Cursor = Cursors.Default;
+                    return;
                 }
 
                 counter = 0;
@@ -279,7 +286,7 @@ namespace DetectorThinClient
                         if (dvalue < lowerbound) histogram[0] = histogram[0] + 1;
                         if (dvalue >= lowerbound && dvalue <= upperbound)
                         {
-                            index = (int)Math.Round(100 * ((dvalue - lowerbound) / (upperbound - lowerbound)));
+                            index = Math.Max(1, (int)Math.Round(100 * ((dvalue - lowerbound) / (upperbound - lowerbound))));
                             if (index >= 1 && index <= 100)
                             {
                                 histogram[index] = histogram[index] + 1;
@@ -292,7 +299,7 @@ namespace DetectorThinClient
 
                 for (int i = 0; i < (100 + 2); i++)
                 {
-                    histogram[i] = histogram[i] / counter;
+                    histogram[i] = histogram[i] / Math.Max(counter, 1);
 
                     if (yaslog)
                     {
@@ -307,9 +314,9 @@ namespace DetectorThinClient
 
                 labels1[1] = lowerbound.ToString("00.00");
                 labels1[100] = upperbound.ToString("00.00");
-                labels1[(int)(100 / 2) + 3] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
-                labels1[(int)(100 / 4) + 1] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
-                labels1[(int)(3 * 100 / 4) + 4] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[(int)(100 / 2)] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
+                labels1[(int)(100 / 4)] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[(int)(3 * 100 / 4)] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
 
                 for (int i = 0; i < labels1.Length; i++)
                 {
@@ -331,6 +338,7 @@ namespace DetectorThinClient
                 theChart.Chart = HistogramChart;
                 theChart.ImageMap = HistogramChart.getHTMLImageMap("clickable", "",
                       "title='{xLabel}: {value}'");
+                owner.myDBManager.FreeDBConn(dbconnection);
                 lblLoadingMsg.Text = "Ready.";
                 this.Cursor = Cursors.Default;
 
@@ -381,6 +389,7 @@ namespace DetectorThinClient
                 if (dbconnection == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    this.Cursor = Cursors.Default;
                     return;
                 }
                 query = "Select TimeStamp,BM from ModelMulti with(nolock) ";
@@ -403,7 +412,9 @@ namespace DetectorThinClient
                 if (!ok)
                 {
                     System.Windows.Forms.MessageBox.Show("Unable to Read selected data. See log file for details");
+                    owner.myDBManager.FreeDBConn(dbconnection);
                     this.Cursor = Cursors.Default;
+                    return;
                 }
 
                 counter = 0;
@@ -421,7 +432,7 @@ namespace DetectorThinClient
                         if (dvalue < lowerbound) histogram[0] = histogram[0] + 1;
                         if (dvalue >= lowerbound && dvalue <= upperbound)
                         {
-                            index = (int)Math.Round(100 * ((dvalue - lowerbound) / (upperbound - lowerbound)));
+                            index = Math.Max(1, (int)Math.Round(100 * ((dvalue - lowerbound) / (upperbound - lowerbound))));
                             if (index >= 1 && index <= 100)
                             {
                                 histogram[index] = histogram[index] + 1;
@@ -434,7 +445,7 @@ namespace DetectorThinClient
 
                 for (int i = 0; i < (100 + 2); i++)
                 {
-                    histogram[i] = histogram[i] / counter;
+                    histogram[i] = histogram[i] / Math.Max(counter, 1);
 
                     if (yaslog)
                     {
@@ -449,9 +460,9 @@ namespace DetectorThinClient
 
                 labels1[1] = lowerbound.ToString("00.00");
                 labels1[100] = upperbound.ToString("00.00");
-                labels1[(int)(100 / 2) + 3] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
-                labels1[(int)(100 / 4) + 1] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
-                labels1[(int)(3 * 100 / 4) + 4] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[(int)(100 / 2)] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
+                labels1[(int)(100 / 4)] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[(int)(3 * 100 / 4)] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
 
                 for (int i = 0; i < labels1.Length; i++)
                 {
@@ -473,6 +484,7 @@ namespace DetectorThinClient
                 theChart.Chart = HistogramChart;
                 theChart.ImageMap = HistogramChart.getHTMLImageMap("clickable", "",
                       "title='{xLabel}: {value}'");
+                owner.myDBManager.FreeDBConn(dbconnection);
                 lblLoadingMsg.Text = "Ready.";
                 this.Cursor = Cursors.Default;
 
@@ -583,6 +595,7 @@ namespace DetectorThinClient
                 if (dbconnection == -1)
                 {                    
                     MessageBox.Show("Unable to get free database connection");
+                    this.Cursor = Cursors.Default;
                     return;
                 }
 
@@ -593,7 +606,9 @@ namespace DetectorThinClient
                 if (!ok)
                 {
                     System.Windows.Forms.MessageBox.Show("Unable to Read selected data. See log file for details");
+                    owner.myDBManager.FreeDBConn(dbconnection);
                     this.Cursor = Cursors.Default;
+                    return;
                 }
                 while (reader.Read())
                 {
@@ -651,6 +666,7 @@ namespace DetectorThinClient
                 
               
                 theChart.Chart = c;
+                owner.myDBManager.FreeDBConn(dbconnection);
                 lblLoadingMsg.Text = "Ready.";
 
                 this.Cursor = Cursors.Default;
@@ -742,6 +758,7 @@ namespace DetectorThinClient
                 if (dbconnection == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    this.Cursor = Cursors.Default;
                     return;
                 }
 
@@ -752,7 +769,9 @@ namespace DetectorThinClient
                 if (!ok)
                 {
                     System.Windows.Forms.MessageBox.Show("Unable to Read selected data. See log file for details");
+                    owner.myDBManager.FreeDBConn(dbconnection);
                     this.Cursor = Cursors.Default;
+                    return;
                 }
                 while (reader.Read())
                 {
@@ -807,6 +826,7 @@ namespace DetectorThinClient
                 c.addTitle(x3dtitle);
 
                 theChart.Chart = c;
+                owner.myDBManager.FreeDBConn(dbconnection);
                 lblLoadingMsg.Text = "Ready.";
                             
                 this.Cursor = Cursors.Default;

@@ -83,6 +83,7 @@ namespace DetectorThinClient
                 if (connidx == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    Cursor = Cursors.Default;
                     return;
                 }
                 lblLoadingMsg.Text = "Going to database...";
@@ -94,16 +95,20 @@ namespace DetectorThinClient
                     owner.myDBManager.FreeDBConn(connidx);
                     MessageBox.Show("Unable to Read selected data. See log file for details");
                     Cursor = Cursors.Default;
+                    return;
                 }
                 while (result.Read())
                 {
-                    // Set by the Stop button. It is cleared here so the next report starts without
-                    // it, and the rows read so far are still charted.
+                    // Set by the Stop button, whose click is handled every 1,000 rows. It is
+                    // cleared here so the next report starts without it, and the rows read so far
+                    // are still charted. Rows without a value are skipped.
                     if (stopReport == true)
                     {
                         stopReport = false;
                         break;
                     }
+                    if (maxData % 1000 == 0) Application.DoEvents();
+                    if (result[strvar] == System.DBNull.Value) continue;
                     maxData++;
                     if (dVals.Length < maxData) System.Array.Resize(ref dVals, maxData);
                     // Values outside [UserLow, UserHigh] are stored as the nearer limit, so the
@@ -123,8 +128,7 @@ namespace DetectorThinClient
 
                 // For every start sample, the change to each of the next 1..29 samples is taken.
                 // The last 30 samples are not used as start points. With 30 or fewer samples the
-                // loop does not run, and the range stays at MaxValue/MinValue unless both manual
-                // limits are given.
+                // loop does not run, and the range is 0..0 unless manual limits are given.
                 for (int i = 0; i < dVals.Length - 30; i++)
                     for (int j = 1; j < 30; j++)
                     {
@@ -133,6 +137,7 @@ namespace DetectorThinClient
                         if (minchange > dvalue) minchange = dvalue;
                         if (maxchange < dvalue) maxchange = dvalue;
                     }
+                if (minchange > maxchange) minchange = maxchange = 0;
                 // A manual low or high limit replaces the computed one only when it parses. Text
                 // that does not parse is ignored.
                 if (!this.txtLowM.Text.Equals(""))
@@ -156,9 +161,9 @@ namespace DetectorThinClient
                         if (dvalue < minchange) dvalue = minchange;
 
                         // Each change is put into one of 40 bins across [minchange, maxchange].
-                        // With min -2, max 2 and change 0.5, (2.5 / 4) * 40 = 25. A change equal
-                        // to maxchange rounds to 40, which is outside 0..39 and is not counted.
-                        idx = (int)Math.Round((dvalue - minchange) / (maxchange - minchange) * 40);
+                        // With min -2, max 2 and change 0.5, (2.5 / 4) * 40 = 25. A change that
+                        // rounds to 40 is counted in the top bin, 39.
+                        idx = Math.Min(39, (int)Math.Round((dvalue - minchange) / (maxchange - minchange) * 40));
                         if ((idx >= 0) && (idx <= 39))
                             dvar[j, idx]++;
                     }
@@ -306,6 +311,7 @@ namespace DetectorThinClient
                 if (connidx == -1)
                 {
                     MessageBox.Show("Unable to get free database connection");
+                    Cursor = Cursors.Default;
                     return;
                 }
                 lblLoadingMsg.Text = "Going to database...";
@@ -316,6 +322,7 @@ namespace DetectorThinClient
                     owner.myDBManager.FreeDBConn(connidx);
                     MessageBox.Show("Unable to Read selected data. See log file for details");
                     Cursor = Cursors.Default;
+                    return;
                 }
 
                 while (result.Read())

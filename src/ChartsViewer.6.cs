@@ -76,16 +76,14 @@ namespace DetectorThinClient
                         }
                         if (reader["FreeCL"] != DBNull.Value)
                         {
-                            if (reader["SampleCount"] != DBNull.Value)
-                                FreeCL = (double)reader["FreeCL"];
+                            FreeCL = (double)reader["FreeCL"];
 
                             CE_value[2] =  FreeCL.ToString("0.00");
                         }
 
                         if (reader["TotalCL"] != DBNull.Value)
                         {
-                            if (reader["SampleCount"] != DBNull.Value)
-                                TotalCL = (double)reader["TotalCL"];
+                            TotalCL = (double)reader["TotalCL"];
 
                             CE_value[3] =  TotalCL.ToString("0.00");
                         }
@@ -309,7 +307,7 @@ namespace DetectorThinClient
                             TriggerTimeStamp = dr["TriggerTimeStamp"].ToString();
                             ClosingTimeStamp = dr["CloseTimeStamp"].ToString();
                             ClassificationTimeStamp = dr["CLassificationTimeStamp"].ToString();
-                            UserClassification = dr["CLassificationTimeStamp"].ToString();
+                            UserClassification = dr["UserClassification"].ToString();
                             userText = dr["UserDetails"].ToString();
 
                             string res_s = dr["EventGroupClassification"].ToString();
@@ -423,10 +421,9 @@ namespace DetectorThinClient
                     qry += " where TimeStamp >='" + TriggerTimeStamp + "'";
                     if (ClosingTimeStamp.Equals("") == false)
                     {
-                        // The timestamps are compared as text. When the trigger sorts after the
-                        // closing time, only records stamped exactly at the trigger time are
-                        // tagged.
-                        if (TriggerTimeStamp.CompareTo(ClosingTimeStamp) > 0)
+                        // When the trigger comes after the closing time, only records stamped
+                        // exactly at the trigger time are tagged.
+                        if (DateTime.Parse(TriggerTimeStamp) > DateTime.Parse(ClosingTimeStamp))
                         {
                             qry += " and TimeStamp <='" + TriggerTimeStamp + "'";
                         }
@@ -451,7 +448,7 @@ namespace DetectorThinClient
                 owner.myDBManager.FreeDBConn(dbc_ModelData);
             }
 
-            catch (Exception ex) { owner.myLogManager.AddLine2LogFile(ex.Message, this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, (int)(Definitions.LogLevel.WARNING), Thread.CurrentThread.Name); }
+            catch (Exception ex) { owner.myDBManager.FreeDBConn(dbc); owner.myLogManager.AddLine2LogFile(ex.Message, this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, (int)(Definitions.LogLevel.WARNING), Thread.CurrentThread.Name); }
         }
 
         private void btnCreatePDF_Click(object sender, EventArgs e)

@@ -405,7 +405,7 @@ namespace DetectorThinClient
                     else if (dvalue > upperbound) histogram[101]++;
                     else
                     {
-                        int index = upperbound > lowerbound ? (int)Math.Round(100 * (dvalue - lowerbound) / (upperbound - lowerbound)) : 1;
+                        int index = upperbound > lowerbound ? Math.Max(1, (int)Math.Round(100 * (dvalue - lowerbound) / (upperbound - lowerbound))) : 1;
                         if (index >= 1 && index <= 100)
                         {
                             histogram[index]++;
@@ -415,12 +415,12 @@ namespace DetectorThinClient
                 }
                 for (int i = 0; i < 102; i++)
                 {
-                    histogram[i] = histogram[i] / counter;
+                    histogram[i] = histogram[i] / Math.Max(counter, 1);
                     if (yaslog && histogram[i] > 0) histogram[i] = Math.Log(histogram[i] + 1);
                 }
                 for (int i = 0; i <= 4; i++)
                 {
-                    // labels under bars 1, 26, 51, 76 and 100
+                    // labels under bars 1, 25, 50, 75 and 100
                     labels1[Math.Max(1, i * 25)] = (lowerbound + i * (upperbound - lowerbound) / 4).ToString("0.00");
                 }
 

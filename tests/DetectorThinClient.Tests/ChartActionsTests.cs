@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,7 +15,7 @@ namespace DetectorThinClient.Tests
     {
         private readonly Db db;
         private readonly ChartsTests charts;
-        private static readonly DateTime Trigger = Db.T0.AddDays(20).AddHours(2);
+        private static readonly DateTime Trigger = Db.T0.AddDays(20).AddHours(9);
 
         public ChartActionsTests(Db db)
         {
@@ -31,7 +33,7 @@ namespace DetectorThinClient.Tests
             {
                 frmClassifiyEvent f = (frmClassifiyEvent)form;
                 Assert.Equal(Trigger.ToString(), f.lblTriggerTimeStamp.Text);
-                shown = f.txtUserDescription.Text + "|" + string.Join(",", f.patternstext.Lines);
+                shown = f.txtSystemDescription.Text + "|" + f.txtUserDescription.Text + "|" + string.Join(",", f.patternstext.Lines);
                 f.txtUserClassification.Text = classification;
                 f.cmbEventGroupClassification.SelectedIndex = 3;
                 f.txtUserDescription.Text = "Pump test";
@@ -47,6 +49,9 @@ namespace DetectorThinClient.Tests
             db.Exec("Beta", "insert into ModelEvents(Id,EventStatus,Severity,PendingTimeStamp,TriggerTimeStamp,CloseTimeStamp,EventDetails,UserClassification,EventGroupClassification) values (90,5,1,@p0,@p1,@p2,@p3,0,0)",
                 Trigger.AddHours(-2), Trigger, Trigger.AddHours(2), Db.EventXml("PH"));
             string changes = Path.Combine(db.WorkDir, "C:\\DetectorChanges\\Beta.txt");
+            // times as this culture writes them, where 9:00:00 AM sorts as text after 11:00:00 AM
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             try
             {
                 ChartsViewer v = charts.Open(db.NewProgram(), "Beta");
@@ -67,10 +72,11 @@ namespace DetectorThinClient.Tests
                 // classified already: without Overwrite nothing changes; the dialog shows the saved details
                 Assert.Equal(new[] { "Unable to update event classification. Please see log file for details" }, Classify(v, "6"));
                 Assert.Equal(4, db.Query("Beta", "select UserClassification from ModelEvents where Id = 90").Single());
-                Assert.Equal("Pump test|A,G,", shown);
+                Assert.Equal("4|Pump test|A,G,", shown);
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = culture;
                 db.Exec("Beta", "delete from ModelEvents where Id = 90");
                 db.Exec("Beta", "update ModelData set UserTag = 0 where UserTag <> 0");
                 if (File.Exists(changes)) File.Delete(changes);

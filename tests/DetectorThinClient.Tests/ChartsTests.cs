@@ -105,13 +105,13 @@ namespace DetectorThinClient.Tests
             Assert.Equal(Hours("TU", Db.Hours - 25, Db.Hours - 1), chart.Layers[0].DataSets[0].Data, new Tolerance());
         }
 
-        /// <summary>A fixed-range histogram: the window's rows below 0, in a known bin of 0..max and above max, each over the rows in bins 1-100.</summary>
+        /// <summary>A fixed-range histogram: the window's rows below 0, in a known bin of 0..max (bin 1 holds those that round to 0) and above max, each over the rows in 0..max.</summary>
         private static void AssertBins(double[] bins, string column, double max, int known)
         {
             double[] rows = Hours(column, 48, 816);
-            Func<double, bool> counted = x => x >= 0 && x <= max && Math.Round(100 * x / max) >= 1;
+            Func<double, bool> counted = x => x >= 0 && x <= max;
             double n = rows.Count(counted);
-            Assert.Equal(new[] { rows.Count(x => x < 0), rows.Count(x => counted(x) && Math.Round(100 * x / max) == known), rows.Count(x => x > max) }.Select(c => c / n),
+            Assert.Equal(new[] { rows.Count(x => x < 0), rows.Count(x => counted(x) && Math.Max(1, Math.Round(100 * x / max)) == known), rows.Count(x => x > max) }.Select(c => c / n),
                 new[] { bins[0], bins[known], bins[101] }, new Tolerance());
         }
 
@@ -137,14 +137,14 @@ namespace DetectorThinClient.Tests
             Assert.Equal(mean, bins[6 * 60], 3);
             Assert.Equal(24, bins.Count(b => !double.IsNaN(b)));
 
-            // 17: PH's changes over 1-29 rows in 40 bins of their range; the changes over 29 rows that reach a bin
+            // 17: PH's changes over 1-29 rows in 40 bins of their range; each change over 29 rows in a bin
             Set(v, 17, true, Start, End, "PH");
             DataSet[] xyz = Refresh(v).Layers[0].DataSets.ToArray();
             double[] ph = Hours("PH", 48, 816);
             double[][] changes = Enumerable.Range(1, 29).Select(j => ph.Take(ph.Length - 30).Select((x, i) => ph[i + j] - x).ToArray()).ToArray();
             double min = changes.Min(c => c.Min()), max = changes.Max(c => c.Max());
             Assert.Equal(min, xyz[1].Data[0]);
-            Assert.Equal(changes[28].Count(d => Math.Round((d - min) / (max - min) * 40) <= 39), Enumerable.Range(0, 40).Sum(b => xyz[2].Data[29 + 40 * b]));
+            Assert.Equal(changes[28].Length, Enumerable.Range(0, 40).Sum(b => xyz[2].Data[29 + 40 * b]));
 
             // 18: BM's level is BM * 10 (at most 9); cell (i, 8) counts the runs of level 9 that last i rows or more
             Set(v, 18, true, Start, End, "PH");
@@ -167,6 +167,89 @@ namespace DetectorThinClient.Tests
             var hours = Enumerable.Range(0, 769).GroupBy(i => (i + 48) % 24).OrderBy(g => g.Key).ToArray();
             Assert.Equal(hours.Select(g => g.Average(i => ph[i])), box[4].Data, new Tolerance());
             Assert.Equal(hours.Select(g => g.Max(i => ph[i])), box[2].Data);
+        }
+
+        [Fact]
+        public void ManualSamplesChartPairsEachSampleWithItsHoursReading()
+        {
+            // a second sample in the hour of day 31's, with the value of day 30's
+            db.Exec("Alpha", "insert into ManualQualitySamples(TimeStamp,SampleCount,FreeCL,Conductivity) values (@p0,9,0.4,900)", Db.T0.AddDays(31).AddHours(10).AddMinutes(30));
+            try
+            {
+                ChartsViewer v = Open(db.NewProgram());
+                Set(v, 21, true, Start, End, "CL");
+                double[] x = new[] { 30, 31, 31, 32, 33 }.Select(d => Math.Round(Db.Value("CL", d * 24 + 10), 4)).ToArray(), y = { 0.4, 0.45, 0.4, 0.5, 0.55 };
+                Assert.Equal(y, Refresh(v).Layers[0].DataSets[0].Data);
+                double mx = x.Average(), my = y.Average(), slope = x.Zip(y, (a, b) => (a - mx) * (b - my)).Sum() / x.Sum(a => (a - mx) * (a - mx));
+                Assert.Equal(slope, v.trendline_calc.Slope, 6);
+                Assert.Equal(my - slope * mx, v.trendline_calc.Intercept, 6);
+
+                // the axis reaches the highest sample
+                Set(v, 21, true, Start, End, "CO");
+                Assert.Equal(902, ((XYChart)Refresh(v)).yAxis().Max);
+            }
+            finally { db.Exec("Alpha", "delete from ManualQualitySamples where SampleCount = 9"); }
+        }
+
+        [Fact]
+        public void ChangeChartsSkipANullValueAndStopAtAFailedRead()
+        {
+            ChartsViewer v = Open(db.NewProgram(), "Beta");
+            Label status = Ui.Field<Label>(v, "lblLoadingMsg");
+            DateTime hour = Start.AddHours(5);
+            db.Exec("Beta", "update ModelData set PH = null where TimeStamp = @p0", hour);
+            try
+            {
+                Set(v, 17, true, Start, End, "PH");
+                Assert.Equal(40 * 40, Refresh(v).Layers[0].DataSets[2].Data.Length);
+                Assert.Equal("Ready.", status.Text);
+            }
+            finally { db.Exec("Beta", "update ModelData set PH = @p1 where TimeStamp = @p0", hour, Math.Round(Db.Value("PH", 53), 4)); }
+
+            db.Exec("Beta", "alter table ModelData rename to ModelDataAway");
+            db.Exec("Beta", "alter table ModelMulti rename to ModelMultiAway");
+            try
+            {
+                string before = DataLayerTests.log();
+                foreach (int type in new[] { 17, 18 })
+                {
+                    Set(v, type, true, Start, End, "PH");
+                    Assert.Equal(new[] { "Unable to Read selected data. See log file for details" }, Ui.Messages(() => Refresh(v)));
+                    Assert.NotEqual("Error.", status.Text);
+                }
+                Assert.DoesNotContain("Object reference", DataLayerTests.log().Substring(before.Length));
+            }
+            finally
+            {
+                db.Exec("Beta", "alter table ModelDataAway rename to ModelData");
+                db.Exec("Beta", "alter table ModelMultiAway rename to ModelMulti");
+            }
+        }
+
+        [Fact]
+        public void ChartsGiveBackTheirConnections()
+        {
+            db.Exec("Beta", "insert into ModelRules(Logic) values ('ph > 100')");
+            try
+            {
+                Program program = db.NewProgram();
+                ChartsViewer v = Open(program, "Beta");
+                bool[] busy = Ui.Field<bool[]>(program.myDBManager, "busy");
+                List<string> held = new List<string>();
+                foreach (int type in new[] { 3, 8, 9, 10, 11, 14, 15 })
+                {
+                    Set(v, type, true, Start, End, "PH", "CL");
+                    Refresh(v);
+                    held.Add(type + ":" + busy.Count(b => b));
+                }
+                // raw data marked by a rule that no row meets
+                Set(v, 0, true, Start, End, "PH");
+                Ui.Field<ComboBox>(v, "selectMarkByRule").SelectedIndex = 2;
+                Refresh(v);
+                held.Add("0:" + busy.Count(b => b));
+                Assert.Equal(new[] { "3:0", "8:0", "9:0", "10:0", "11:0", "14:0", "15:0", "0:0" }, held);
+            }
+            finally { db.Exec("Beta", "delete from ModelRules where Logic = 'ph > 100'"); }
         }
 
         [Fact]
@@ -259,16 +342,22 @@ namespace DetectorThinClient.Tests
         }
 
         [Fact]
-        public void SamplesGridEmptiesOnASpanWithoutSamples()
+        public void SamplesGridShowsEachRowsValuesAndEmptiesOnASpanWithoutSamples()
         {
-            ChartsViewer v = Open(db.NewProgram());
-            Ui.Field<CheckBox>(v, "cbShowManualSamples").Checked = true;
-            // the day of the first sample, then the day before it: the grid lists that sample, then none
-            Set(v, 0, true, Db.T0.AddDays(30), Db.T0.AddDays(31), "CL");
-            Refresh(v);
-            Assert.Equal(1, v.dgSamples.Rows.Count);
-            Ui.Call(v, "btnShiftWindowPriv_Click", null, EventArgs.Empty);
-            Assert.Equal(0, v.dgSamples.Rows.Count);
+            db.Exec("Alpha", "insert into ManualQualitySamples(TimeStamp,FreeCL,TotalCL) values (@p0,0.9,1.1)", Db.T0.AddDays(30).AddHours(12));
+            try
+            {
+                ChartsViewer v = Open(db.NewProgram());
+                Ui.Field<CheckBox>(v, "cbShowManualSamples").Checked = true;
+                // the day of the first sample, then the day before it: the grid lists that sample and one without a count, then none
+                Set(v, 0, true, Db.T0.AddDays(30), Db.T0.AddDays(31), "CL");
+                Refresh(v);
+                Assert.Equal(2, v.dgSamples.Rows.Count);
+                Assert.Equal(new object[] { null, "0.90", "1.10" }, Enumerable.Range(1, 3).Select(c => v.dgSamples[c, 1].Value));
+                Ui.Call(v, "btnShiftWindowPriv_Click", null, EventArgs.Empty);
+                Assert.Equal(0, v.dgSamples.Rows.Count);
+            }
+            finally { db.Exec("Alpha", "delete from ManualQualitySamples where SampleCount is null"); }
         }
 
         [Fact]
