@@ -1043,7 +1043,7 @@ namespace DetectorThinClient
                     if (PendingDetectorsCkb.Checked)
                         s = "SELECT top 1 EventDetails from ModelEvents with(nolock) where EventStatus = 1 or EventStatus = 2";
                     else
-                        s = "SELECT top 1 EventDetails from ModelEvents with(nolock) where EventStatus = 1 or EventStatus = 2 and TriggerTimeStamp > '2001-01-01 00:00:00'";
+                        s = "SELECT top 1 EventDetails from ModelEvents with(nolock) where (EventStatus = 1 or EventStatus = 2) and TriggerTimeStamp > '2001-01-01 00:00:00'";
 
                     flag = owner.myDBManager.GetDataReader(s, conn, ref dr);
                     while (dr.Read())

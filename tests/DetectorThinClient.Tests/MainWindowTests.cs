@@ -34,6 +34,9 @@ namespace DetectorThinClient.Tests
 
         private static string[] cells(DataGridViewRow row) { return row.Cells.Cast<DataGridViewCell>().Select(c => c.Value == null ? "" : c.Value.ToString()).ToArray(); }
 
+        /// <summary>The alarm keys that the events grid shows.</summary>
+        private static string[] eventKeys(frmMap map) { return grid(map, "modeleventgrid").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => cells(r)[1]).ToArray(); }
+
         private static void select(frmMap map, string model)
         {
             DataGridView models = grid(map, "dgModels");
@@ -113,14 +116,25 @@ namespace DetectorThinClient.Tests
             string[][] alarms = grid(map, "modeleventgrid").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(cells).ToArray();
             Assert.Equal(new[] { "CL", "PH" }, alarms.Select(r => r[1]));
 
-            // "Display Pending Detectors" reads the events again
+            // "Display Pending Detectors" reads the events again; unticked, a pending (untriggered) event is not shown
             db.Exec("Alpha", "update ModelEvents set EventDetails = @p0 where Id = 3", Db.EventXml("TU"));
+            db.Exec("Beta", "insert into ModelEvents(Id,EventStatus,Severity,PendingTimeStamp,LastUpdateTimeStamp,EventDetails,UserClassification,SystemClassification,EventGroupClassification) " +
+                "values (4,1,1,@p0,@p0,@p1,0,0,0)", Db.LastRecord, Db.EventXml("CO"));
             try
             {
-                Ui.Field<CheckBox>(map, "PendingDetectorsCkb").Checked = true;
-                Assert.Equal(new[] { "TU" }, grid(map, "modeleventgrid").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => cells(r)[1]));
+                CheckBox pending = Ui.Field<CheckBox>(map, "PendingDetectorsCkb");
+                pending.Checked = true;
+                Assert.Equal(new[] { "TU" }, eventKeys(map));
+                select(map, "Beta");
+                Assert.Equal(new[] { "CO" }, eventKeys(map));
+                pending.Checked = false;
+                Assert.Empty(eventKeys(map));
             }
-            finally { db.Exec("Alpha", "update ModelEvents set EventDetails = @p0 where Id = 3", Db.EventXml("CL", "PH")); }
+            finally
+            {
+                db.Exec("Alpha", "update ModelEvents set EventDetails = @p0 where Id = 3", Db.EventXml("CL", "PH"));
+                db.Exec("Beta", "delete from ModelEvents where Id = 4");
+            }
         }
 
         [Fact]
