@@ -1732,7 +1732,7 @@ MessageBoxIcon.Question);
             // format:lat,long
 
             seperateLatLong = searchtext.Replace(" ",string.Empty).Split(',');
-            if (double.TryParse(seperateLatLong[0], out Long) && double.TryParse(seperateLatLong[1], out lat))
+            if (seperateLatLong.Length > 1 && double.TryParse(seperateLatLong[0], out Long) && double.TryParse(seperateLatLong[1], out lat))
             {
 
                 SearchLong = lat.ToString();
@@ -1758,7 +1758,8 @@ MessageBoxIcon.Question);
                 }
                 catch (Exception e)
                 {
-                    throw new Exception("Error Occured" + e.Message);
+                    owner.myLogManager.AddLine2LogFile(e.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 5, Thread.CurrentThread.Name);
+                    return;
                 }
 
                 try
@@ -1805,7 +1806,8 @@ MessageBoxIcon.Question);
                 }
                 catch (Exception ed)
                 {
-                    throw new Exception("An Error Occured" + ed.Message);
+                    owner.myLogManager.AddLine2LogFile(ed.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 5, Thread.CurrentThread.Name);
+                    return;
                 }
             }
 

@@ -154,6 +154,14 @@ namespace DetectorThinClient.Tests
             Ui.Field<TextBox>(map, "textsearch_box").Text = "32.5, 35.25";
             Ui.Call(map, "gobutton_Click", null, EventArgs.Empty);
             Assert.Contains("center: {lat: 32.5,lng: 35.25}", File.ReadAllText(MapFile));
+
+            // an address, or a lone number, goes to the geocoding service, which can't be reached here: the map stays as it was
+            foreach (string place in new[] { "1 Main St, Haifa", "32.5" })
+            {
+                Ui.Field<TextBox>(map, "textsearch_box").Text = place;
+                Ui.Call(map, "gobutton_Click", null, EventArgs.Empty);
+                Assert.Contains("center: {lat: 32.5,lng: 35.25}", File.ReadAllText(MapFile));
+            }
         }
 
         [Fact]
