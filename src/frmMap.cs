@@ -1745,9 +1745,8 @@ MessageBoxIcon.Question);
                 string url = string.Format("https://maps.googleapis.com/maps/api/geocode/xml?address=" + searchtext + "&key=YOUR_GOOGLE_MAPS_API_KEY");
 
 
+                using (WebClient Client = new WebClient())
                 {
-
-                     WebClient Client = new WebClient();
 
                     try
                 {
@@ -1808,6 +1807,10 @@ MessageBoxIcon.Question);
                 {
                     owner.myLogManager.AddLine2LogFile(ed.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 5, Thread.CurrentThread.Name);
                     return;
+                }
+                finally
+                {
+                    responseReader.Close();
                 }
             }
 
