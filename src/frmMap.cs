@@ -1513,11 +1513,11 @@ namespace DetectorThinClient
         {
             int conn = -1;
             int rows = -1;
-            int sid = dgModels.CurrentRow.Index;
-            string n = dgModels[1, sid].Value.ToString();
-            string cmd = "insert into ExternalCommands(ModelName,CommandCode) values ('" + n.Replace("'", "''") + "',4)";
             try
             {
+                int sid = dgModels.CurrentRow.Index;
+                string n = dgModels[1, sid].Value.ToString();
+                string cmd = "insert into ExternalCommands(ModelName,CommandCode) values ('" + n.Replace("'", "''") + "',4)";
                 DialogResult dialogResult = MessageBox.Show(this, "are you sure you want to pause the model?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (dialogResult == DialogResult.No) return;
                 conn = owner.myDBManager.GetFreeDBConn("pausemodel");
@@ -1554,11 +1554,11 @@ namespace DetectorThinClient
         {
             int conn = -1;
             int rows = -1;
-            int sid = dgModels.CurrentRow.Index;
-            string n = dgModels[1, sid].Value.ToString();
-            string cmd = "insert into ExternalCommands(ModelName,CommandCode) values ('" + n.Replace("'", "''") + "',3)";
             try
             {
+                int sid = dgModels.CurrentRow.Index;
+                string n = dgModels[1, sid].Value.ToString();
+                string cmd = "insert into ExternalCommands(ModelName,CommandCode) values ('" + n.Replace("'", "''") + "',3)";
                 DialogResult dialogResult = MessageBox.Show(this, "are you sure you want to start the model?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (dialogResult == DialogResult.No) return;
                 conn = owner.myDBManager.GetFreeDBConn("startmodel");

@@ -230,6 +230,12 @@ namespace DetectorThinClient.Tests
                 select(map, "Beta");
                 Ui.Messages(() => Ui.Call(map, "PauseModel", null, EventArgs.Empty), DialogResult.Yes);
                 Assert.Equal(new object[] { 3, 4 }, db.Query("MindsetDetectorSystem", "select CommandCode from ExternalCommands where ModelName = 'Beta' order by CommandCode"));
+
+                // on a domain row there is no model to start or pause
+                grid(map, "dgModels").CurrentCell = grid(map, "dgModels").Rows[0].Cells[0];
+                Ui.Messages(() => Ui.Call(map, "StartModel", null, EventArgs.Empty), DialogResult.Yes);
+                Ui.Messages(() => Ui.Call(map, "PauseModel", null, EventArgs.Empty), DialogResult.Yes);
+                Assert.Equal(2, db.Query("MindsetDetectorSystem", "select CommandCode from ExternalCommands").Count);
             }
             finally { db.Exec("MindsetDetectorSystem", "delete from ExternalCommands"); }
         }
