@@ -1525,6 +1525,7 @@ namespace DetectorThinClient
                 {
                     if (rows == 0)
                     {
+                        owner.myDBManager.FreeDBConn(conn);
                         MessageBox.Show("Model Pause failed.");
                         return;
                     }
@@ -1537,6 +1538,7 @@ namespace DetectorThinClient
                 }
                 else
                 {
+                    owner.myDBManager.FreeDBConn(conn);
                     MessageBox.Show("Model Pause failed.");
                     return;
                 }
@@ -1566,6 +1568,7 @@ namespace DetectorThinClient
                 {
                     if (rows == 0)
                     {
+                        owner.myDBManager.FreeDBConn(conn);
                         MessageBox.Show("Model start failed.");
                         return;
                     }
@@ -1578,6 +1581,7 @@ namespace DetectorThinClient
                 }
                 else
                 {
+                    owner.myDBManager.FreeDBConn(conn);
                     MessageBox.Show("Model start failed.");
                     return;
                 }
