@@ -1039,7 +1039,7 @@ namespace DetectorThinClient
                 {
                     conn = owner.myDBManager.GetFreeDBConn("GetModelCurrentData", (string)modelname);
                     if (conn == -1) owner.DBIsOpen = false;
-                    owner.DBIsOpen = true;
+                    else owner.DBIsOpen = true;
                     if (PendingDetectorsCkb.Checked)
                         s = "SELECT top 1 EventDetails from ModelEvents with(nolock) where EventStatus = 1 or EventStatus = 2";
                     else
@@ -1127,7 +1127,7 @@ namespace DetectorThinClient
                         conn = owner.myDBManager.GetFreeDBConn("GetModelCurrentData" + modelname, (string)modelname);
 
                         if (conn == -1) owner.DBIsOpen = false;
-                        owner.DBIsOpen = true;
+                        else owner.DBIsOpen = true;
                         s = "SELECT top 1 * from ModelData with(nolock) order by TimeStamp desc";
                         flag = owner.myDBManager.GetDataReader(s, conn, ref dr);
                         while (dr.Read())
