@@ -896,9 +896,9 @@ namespace DetectorThinClient
         {
             try
             {
-                int index = dgModels.CurrentRow.Index;
+                int index = dgModels.CurrentRow == null ? -1 : dgModels.CurrentRow.Index;
                 OneMinuteAction();
-                if (dgModels.Rows.Count > index)
+                if (index >= 0 && dgModels.Rows.Count > index)
                     dgModels.CurrentCell = dgModels.Rows[index].Cells[0];
 
             }
