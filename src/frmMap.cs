@@ -1089,6 +1089,7 @@ namespace DetectorThinClient
             catch (Exception ex)
             {
                 owner.myLogManager.AddLine2LogFile(ex.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 5, Thread.CurrentThread.Name);
+                owner.myDBManager.FreeDBConn(conn);
 
             }
         }
