@@ -896,9 +896,9 @@ namespace DetectorThinClient
         {
             try
             {
-                int index = dgModels.CurrentRow.Index;
+                int index = dgModels.CurrentRow == null ? -1 : dgModels.CurrentRow.Index;
                 OneMinuteAction();
-                if (dgModels.Rows.Count > index)
+                if (index >= 0 && dgModels.Rows.Count > index)
                     dgModels.CurrentCell = dgModels.Rows[index].Cells[0];
 
             }
@@ -1039,11 +1039,11 @@ namespace DetectorThinClient
                 {
                     conn = owner.myDBManager.GetFreeDBConn("GetModelCurrentData", (string)modelname);
                     if (conn == -1) owner.DBIsOpen = false;
-                    owner.DBIsOpen = true;
+                    else owner.DBIsOpen = true;
                     if (PendingDetectorsCkb.Checked)
                         s = "SELECT top 1 EventDetails from ModelEvents with(nolock) where EventStatus = 1 or EventStatus = 2";
                     else
-                        s = "SELECT top 1 EventDetails from ModelEvents with(nolock) where EventStatus = 1 or EventStatus = 2 and TriggerTimeStamp > '2001-01-01 00:00:00'";
+                        s = "SELECT top 1 EventDetails from ModelEvents with(nolock) where (EventStatus = 1 or EventStatus = 2) and TriggerTimeStamp > '2001-01-01 00:00:00'";
 
                     flag = owner.myDBManager.GetDataReader(s, conn, ref dr);
                     while (dr.Read())
@@ -1089,6 +1089,7 @@ namespace DetectorThinClient
             catch (Exception ex)
             {
                 owner.myLogManager.AddLine2LogFile(ex.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 5, Thread.CurrentThread.Name);
+                owner.myDBManager.FreeDBConn(conn);
 
             }
         }
@@ -1127,7 +1128,7 @@ namespace DetectorThinClient
                         conn = owner.myDBManager.GetFreeDBConn("GetModelCurrentData" + modelname, (string)modelname);
 
                         if (conn == -1) owner.DBIsOpen = false;
-                        owner.DBIsOpen = true;
+                        else owner.DBIsOpen = true;
                         s = "SELECT top 1 * from ModelData with(nolock) order by TimeStamp desc";
                         flag = owner.myDBManager.GetDataReader(s, conn, ref dr);
                         while (dr.Read())
@@ -1513,11 +1514,11 @@ namespace DetectorThinClient
         {
             int conn = -1;
             int rows = -1;
-            int sid = dgModels.CurrentRow.Index;
-            string n = dgModels[1, sid].Value.ToString();
-            string cmd = "insert into ExternalCommands(ModelName,CommandCode) values ('" + n.Replace("'", "''") + "',4)";
             try
             {
+                int sid = dgModels.CurrentRow.Index;
+                string n = dgModels[1, sid].Value.ToString();
+                string cmd = "insert into ExternalCommands(ModelName,CommandCode) values ('" + n.Replace("'", "''") + "',4)";
                 DialogResult dialogResult = MessageBox.Show(this, "are you sure you want to pause the model?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (dialogResult == DialogResult.No) return;
                 conn = owner.myDBManager.GetFreeDBConn("pausemodel");
@@ -1525,6 +1526,7 @@ namespace DetectorThinClient
                 {
                     if (rows == 0)
                     {
+                        owner.myDBManager.FreeDBConn(conn);
                         MessageBox.Show("Model Pause failed.");
                         return;
                     }
@@ -1537,6 +1539,7 @@ namespace DetectorThinClient
                 }
                 else
                 {
+                    owner.myDBManager.FreeDBConn(conn);
                     MessageBox.Show("Model Pause failed.");
                     return;
                 }
@@ -1554,11 +1557,11 @@ namespace DetectorThinClient
         {
             int conn = -1;
             int rows = -1;
-            int sid = dgModels.CurrentRow.Index;
-            string n = dgModels[1, sid].Value.ToString();
-            string cmd = "insert into ExternalCommands(ModelName,CommandCode) values ('" + n.Replace("'", "''") + "',3)";
             try
             {
+                int sid = dgModels.CurrentRow.Index;
+                string n = dgModels[1, sid].Value.ToString();
+                string cmd = "insert into ExternalCommands(ModelName,CommandCode) values ('" + n.Replace("'", "''") + "',3)";
                 DialogResult dialogResult = MessageBox.Show(this, "are you sure you want to start the model?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (dialogResult == DialogResult.No) return;
                 conn = owner.myDBManager.GetFreeDBConn("startmodel");
@@ -1566,6 +1569,7 @@ namespace DetectorThinClient
                 {
                     if (rows == 0)
                     {
+                        owner.myDBManager.FreeDBConn(conn);
                         MessageBox.Show("Model start failed.");
                         return;
                     }
@@ -1578,6 +1582,7 @@ namespace DetectorThinClient
                 }
                 else
                 {
+                    owner.myDBManager.FreeDBConn(conn);
                     MessageBox.Show("Model start failed.");
                     return;
                 }
@@ -1732,7 +1737,7 @@ MessageBoxIcon.Question);
             // format:lat,long
 
             seperateLatLong = searchtext.Replace(" ",string.Empty).Split(',');
-            if (double.TryParse(seperateLatLong[0], out Long) && double.TryParse(seperateLatLong[1], out lat))
+            if (seperateLatLong.Length > 1 && double.TryParse(seperateLatLong[0], out Long) && double.TryParse(seperateLatLong[1], out lat))
             {
 
                 SearchLong = lat.ToString();
@@ -1745,9 +1750,8 @@ MessageBoxIcon.Question);
                 string url = string.Format("https://maps.googleapis.com/maps/api/geocode/xml?address=" + searchtext + "&key=YOUR_GOOGLE_MAPS_API_KEY");
 
 
+                using (WebClient Client = new WebClient())
                 {
-
-                     WebClient Client = new WebClient();
 
                     try
                 {
@@ -1758,7 +1762,8 @@ MessageBoxIcon.Question);
                 }
                 catch (Exception e)
                 {
-                    throw new Exception("Error Occured" + e.Message);
+                    owner.myLogManager.AddLine2LogFile(e.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 5, Thread.CurrentThread.Name);
+                    return;
                 }
 
                 try
@@ -1805,7 +1810,12 @@ MessageBoxIcon.Question);
                 }
                 catch (Exception ed)
                 {
-                    throw new Exception("An Error Occured" + ed.Message);
+                    owner.myLogManager.AddLine2LogFile(ed.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 5, Thread.CurrentThread.Name);
+                    return;
+                }
+                finally
+                {
+                    responseReader.Close();
                 }
             }
 
