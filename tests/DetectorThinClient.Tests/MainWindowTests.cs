@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using DetectorThinClient.GUI.General;
@@ -155,13 +156,19 @@ namespace DetectorThinClient.Tests
             Ui.Call(map, "gobutton_Click", null, EventArgs.Empty);
             Assert.Contains("center: {lat: 32.5,lng: 35.25}", File.ReadAllText(MapFile));
 
-            // an address, or a lone number, goes to the geocoding service, which can't be reached here: the map stays as it was
-            foreach (string place in new[] { "1 Main St, Haifa", "32.5" })
+            // an address, or a lone number, goes to the geocoding service; when it can't be reached (a closed local proxy) the map stays as it was
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+            try
             {
-                Ui.Field<TextBox>(map, "textsearch_box").Text = place;
-                Ui.Call(map, "gobutton_Click", null, EventArgs.Empty);
-                Assert.Contains("center: {lat: 32.5,lng: 35.25}", File.ReadAllText(MapFile));
+                foreach (string place in new[] { "1 Main St, Haifa", "32.5" })
+                {
+                    Ui.Field<TextBox>(map, "textsearch_box").Text = place;
+                    Ui.Call(map, "gobutton_Click", null, EventArgs.Empty);
+                    Assert.Contains("center: {lat: 32.5,lng: 35.25}", File.ReadAllText(MapFile));
+                }
             }
+            finally { WebRequest.DefaultWebProxy = proxy; }
         }
 
         [Fact]
