@@ -31,7 +31,6 @@ namespace DetectorThinClient
             string varname = "";
             // Room for 100000 automatic readings in the queried window, doubled when full.
             double[] dataX1 = new double[100000];
-            double[] dataY = new double[100000];
             DateTime[] dataTime = new DateTime[100000];
             DateTime TSET;
             DateTime ASET;
@@ -94,7 +93,6 @@ namespace DetectorThinClient
                     reader.Close();
                 }
                 Array.Resize(ref dataX1, i + 1);
-                Array.Resize(ref dataY, i + 1);
                 Array.Resize(ref dataTime, i + 1);
                 i = 0;
                 sqlcmd = "Select * from ManualQualitySamples";
@@ -160,7 +158,7 @@ namespace DetectorThinClient
                     dataX2[k] = dataX1[indexes_approved.ElementAt(k)];
                 }
                 dataX1 = dataX2;
-                dataY = values_approved.ToArray();
+                double[] dataY = values_approved.ToArray();
                 c.addScatterLayer(dataX1, dataY, "Manual Samples", 3, 9);
                 c.yAxis().setTitle("Manual Sample", "Arial Bold Italic", 12);
                 c.xAxis().setTitle("Automatic Sample", "Arial Bold Italic", 12);

@@ -203,9 +203,10 @@ namespace DetectorThinClient
                 c.xAxis().setTitle("Dates", "Arial Bold", 10);
                 c.xAxis().setLabelStyle("Arial Bold", 10);
                 LineLayer layer = c.addLineLayer();
-                c.yAxis().setTitle(cbShowAbsolutCases.Checked ? "Similarity" : "R-Similarity").setAlignment(Chart.TopLeft2);
+                string similarity = cbShowAbsolutCases.Checked ? "Similarity" : "R-Similarity";
+                c.yAxis().setTitle(similarity).setAlignment(Chart.TopLeft2);
                 c.yAxis().setColors(0xcc0000, 0xcc0000, 0xcc0000);
-                layer.addDataSet(datapointa, 0xcc0000, cbShowAbsolutCases.Checked ? "Similarity" : "R-Similarity");
+                layer.addDataSet(datapointa, 0xcc0000, similarity);
 
 
                 if (cbShowTopolog.CheckState == CheckState.Checked)

@@ -113,7 +113,7 @@ namespace DetectorThinClient
                     if (dVals.Length < maxData) System.Array.Resize(ref dVals, maxData);
                     // Values outside [UserLow, UserHigh] are stored as the nearer limit, so the
                     // changes never exceed the user range.
-                    if (((double)result[strvar] >= localvarlowlim) && ((double)result[strvar] <= localvarhighlim) && (result[strvar] != System.DBNull.Value))
+                    if (((double)result[strvar] >= localvarlowlim) && ((double)result[strvar] <= localvarhighlim))
                     {
                         dVals[maxData - 1] = (double)result[strvar];
                     }
