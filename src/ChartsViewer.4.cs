@@ -159,9 +159,9 @@ namespace DetectorThinClient
                 labels1[100] = upperbound.ToString("00.00");
                 // Tick labels sit at fixed slots 1, 25, 50, 75 and 100. With range 0..10 these
                 // read "00.00", "02.50", "05.00", "07.50" and "10.00".
-                labels1[(int)(100 / 2)] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
-                labels1[(int)(100 / 4)] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
-                labels1[(int)(3 * 100 / 4)] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[100 / 2] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
+                labels1[100 / 4] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[3 * 100 / 4] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
 
                 for (int i = 0; i < labels1.Length; i++)
                 {
@@ -314,9 +314,9 @@ namespace DetectorThinClient
 
                 labels1[1] = lowerbound.ToString("00.00");
                 labels1[100] = upperbound.ToString("00.00");
-                labels1[(int)(100 / 2)] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
-                labels1[(int)(100 / 4)] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
-                labels1[(int)(3 * 100 / 4)] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[100 / 2] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
+                labels1[100 / 4] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[3 * 100 / 4] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
 
                 for (int i = 0; i < labels1.Length; i++)
                 {
@@ -460,9 +460,9 @@ namespace DetectorThinClient
 
                 labels1[1] = lowerbound.ToString("00.00");
                 labels1[100] = upperbound.ToString("00.00");
-                labels1[(int)(100 / 2)] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
-                labels1[(int)(100 / 4)] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
-                labels1[(int)(3 * 100 / 4)] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[100 / 2] = (lowerbound + (upperbound - lowerbound) / 2).ToString("00.00");
+                labels1[100 / 4] = (lowerbound + (upperbound - lowerbound) / 4).ToString("00.00");
+                labels1[3 * 100 / 4] = (lowerbound + 3 * (upperbound - lowerbound) / 4).ToString("00.00");
 
                 for (int i = 0; i < labels1.Length; i++)
                 {

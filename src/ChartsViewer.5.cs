@@ -382,7 +382,7 @@ namespace DetectorThinClient
                         x[numyscale * i + j] = i;
                         // Level j is drawn at maxrange * j / numyscale (0.0 to 0.9 at the default
                         // scale), matching the BM * 10 level mapping.
-                        y[numyscale * i + j] = (double)(maxrange * j / (double)numyscale);
+                        y[numyscale * i + j] = maxrange * j / numyscale;
                         // Counts are floored at 1 and capped at 300, while the colour axis only
                         // runs to 100, so every count of 100 or more shows the top colour.
                         if (freq[i, j] < 1)

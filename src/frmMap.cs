@@ -982,10 +982,10 @@ namespace DetectorThinClient
                 int sid = dgModels.CurrentRow.Index;
                 string n = dgModels[1, sid].Value.ToString();
 
-                display_model_data(n, owner.myDataRepository.getModelIndex((string)n), owner.FromRepo);
+                display_model_data(n, owner.myDataRepository.getModelIndex(n), owner.FromRepo);
                 display_model_events(n, sid, owner.FromRepo);
                 for (int i1 = 0; i1 < owner.myDataRepository.Models.Length; i1++)
-                    if (owner.myDataRepository.Models[i1].Name.Equals((string)n))
+                    if (owner.myDataRepository.Models[i1].Name.Equals(n))
                     {
                         SearchLat = owner.myDataRepository.Models[i1].GIS_Lat.ToString();
                         SearchLong = owner.myDataRepository.Models[i1].GIS_Lon.ToString();
@@ -1037,7 +1037,7 @@ namespace DetectorThinClient
                     }
                 } else
                 {
-                    conn = owner.myDBManager.GetFreeDBConn("GetModelCurrentData", (string)modelname);
+                    conn = owner.myDBManager.GetFreeDBConn("GetModelCurrentData", modelname);
                     if (conn == -1) owner.DBIsOpen = false;
                     else owner.DBIsOpen = true;
                     if (PendingDetectorsCkb.Checked)
@@ -1125,7 +1125,7 @@ namespace DetectorThinClient
                     }
                    else
                     {
-                        conn = owner.myDBManager.GetFreeDBConn("GetModelCurrentData" + modelname, (string)modelname);
+                        conn = owner.myDBManager.GetFreeDBConn("GetModelCurrentData" + modelname, modelname);
 
                         if (conn == -1) owner.DBIsOpen = false;
                         else owner.DBIsOpen = true;
@@ -1160,7 +1160,7 @@ namespace DetectorThinClient
                                             if (owner.myDataRepository.Models[_Pindex].Variables[j].Name != null)
                                                 if (owner.myDataRepository.Models[_Pindex].Variables[j].SemanticName != null)
                                                     if (temp != null)
-                                                        if ((owner.myDataRepository.Models[_Pindex].Variables[j].Name.Equals((string)temp)) || (owner.myDataRepository.Models[_Pindex].Variables[j].SemanticName.Equals((string)temp)))
+                                                        if ((owner.myDataRepository.Models[_Pindex].Variables[j].Name.Equals(temp)) || (owner.myDataRepository.Models[_Pindex].Variables[j].SemanticName.Equals(temp)))
                                                         {
                                                             row[1] = owner.myDataRepository.Models[_Pindex].Variables[j].Units;
                                                             break;
@@ -1210,7 +1210,7 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
@@ -1236,12 +1236,12 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
                         }
-                GUI.frmDashboard dashboard = new GUI.frmDashboard(owner, n, (int)index);
+                GUI.frmDashboard dashboard = new GUI.frmDashboard(owner, n, index);
                 dashboard.Show();
             }
             catch (Exception ex)
@@ -1261,12 +1261,12 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
                         }
-                frmCurrentEvent mdd = new frmCurrentEvent(owner, n, (int)index);
+                frmCurrentEvent mdd = new frmCurrentEvent(owner, n, index);
                 mdd.Show();
 
             }
@@ -1287,12 +1287,12 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
                         }
-                GUI.frmMDDetector mdd = new GUI.frmMDDetector(owner, true, n, (int)index, 0);
+                GUI.frmMDDetector mdd = new GUI.frmMDDetector(owner, true, n, index, 0);
                 mdd.Show();
 
             }
@@ -1314,12 +1314,12 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
                         }
-                GUI.frmMDDetector mdd = new GUI.frmMDDetector(owner, true, n, (int)index, 1);
+                GUI.frmMDDetector mdd = new GUI.frmMDDetector(owner, true, n, index, 1);
                 mdd.Show();
 
             }
@@ -1340,12 +1340,12 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
                         }
-                frmAlertPolicyManagerEditor apme = new frmAlertPolicyManagerEditor(owner, n, (int)index);
+                frmAlertPolicyManagerEditor apme = new frmAlertPolicyManagerEditor(owner, n, index);
                 apme.Show();
             }
             catch (Exception ex)
@@ -1365,12 +1365,12 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
                         }
-                EventsForm eventsform = new EventsForm(owner, n, (int)index);
+                EventsForm eventsform = new EventsForm(owner, n, index);
                 eventsform.Show();
 
             }
@@ -1391,7 +1391,7 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
@@ -1417,7 +1417,7 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
@@ -1494,12 +1494,12 @@ namespace DetectorThinClient
                 string n = dgModels[1, sid].Value.ToString();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                     if (owner.myDataRepository.Models[i].Name != null)
-                        if (owner.myDataRepository.Models[i].Name.Equals((string)n))
+                        if (owner.myDataRepository.Models[i].Name.Equals(n))
                         {
                             index = i;
                             break;
                         }
-                frmParameters p = new frmParameters(owner, n, (int)index);
+                frmParameters p = new frmParameters(owner, n, index);
                 p.Show();
 
             }
