@@ -9,7 +9,7 @@ using Xunit;
 
 namespace DetectorThinClient.Tests
 {
-    /// <summary>What the charts window does besides charts (issue 4): classification, slope and gain, preset times, the chart of a new alarm.</summary>
+    /// <summary>What the charts window does besides charts: classification, slope and gain, preset times, the chart of a new alarm.</summary>
     [Collection("db")]
     public class ChartActionsTests : IDisposable
     {

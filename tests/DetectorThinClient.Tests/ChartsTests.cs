@@ -8,7 +8,7 @@ using Xunit;
 
 namespace DetectorThinClient.Tests
 {
-    /// <summary>The charts window (issue 3): ChartsForm, ChartsViewer and what each chart type hands to the chart.</summary>
+    /// <summary>The charts window: ChartsForm, ChartsViewer and what each chart type hands to the chart.</summary>
     [Collection("db")]
     public class ChartsTests : IDisposable
     {
