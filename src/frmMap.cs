@@ -52,7 +52,7 @@ namespace DetectorThinClient
                 InitializeComponent();
                 fts = new FilterTexts(owner);
               
-                if (!checkTextExists("EDS_Text"))
+                if (!checkDatabaseExists("EDS_Text"))
                 {
                    
                     fts.Messagesbx.Checked = false;
@@ -69,7 +69,7 @@ namespace DetectorThinClient
                     fts.Messagesbx.Enabled = false;
 
                 }
-                if(!checkTextExists("SpatialModels"))
+                if(!checkDatabaseExists("SpatialModels"))
                 {
                     spatialModelToolStripMenuItem.Enabled = false;
                 }
@@ -101,7 +101,7 @@ namespace DetectorThinClient
         }
 
 
-        public bool checkTextExists(string dbname)
+        public bool checkDatabaseExists(string dbname)
         {
             string s = "SELECT DB_ID(N'" + dbname.Replace("'", "''") + "') AS [Database ID];  ";
 
@@ -110,7 +110,7 @@ namespace DetectorThinClient
             SqlDataReader dr = null;
             try
             {
-                conn = owner.myDBManager.GetFreeDBConn("gettextexists", "MindsetDetectorSystem");
+                conn = owner.myDBManager.GetFreeDBConn("gettextexists", DBManager.DefaultCatalog);
 
                 if (conn != -1)
                 {
@@ -235,9 +235,7 @@ namespace DetectorThinClient
                     Cursor.Current = Cursors.WaitCursor;
                     maoHolder.Text = "Map - Loading...";
                     buildHTMLMaoFile(maoHolder);
-                Uri _uri = new Uri("c:\\DetectorThinClient\\Maps\\Map.html");
-
-                web_View.Source = _uri;
+                web_View.Source = new Uri("c:\\DetectorThinClient\\Maps\\Map.html");
                    
                 web_View.Reload();
 
@@ -275,7 +273,7 @@ namespace DetectorThinClient
 
             SqlDataReader dr = null;
             int conn = -1;
-            List<string> md = new List<string>();
+            List<string> messageIds = new List<string>();
             msgs = new List<Message>();
             try
             {
@@ -299,7 +297,7 @@ namespace DetectorThinClient
                                         while (dr.Read())
                                         {
                                             string r = dr["EventDetails"].ToString().Substring(dr["EventDetails"].ToString().IndexOf("<MessageId>"), dr["EventDetails"].ToString().IndexOf("</MessageId>") - dr["EventDetails"].ToString().IndexOf("<MessageId>"));
-                                            md.Add(r.Substring(r.ToString().IndexOf(">") + 1));
+                                            messageIds.Add(r.Substring(r.IndexOf(">") + 1));
 
 
                                         }
@@ -314,10 +312,10 @@ namespace DetectorThinClient
                     } // end for
                     s = "select * from HistoryMessages ";
                     wherekey = "where id in (";
-                    for (int i = 0; i < md.Count; i++)
+                    for (int i = 0; i < messageIds.Count; i++)
                     {
-                        wherekey = wherekey + "'" + md.ElementAt(i).Replace("'", "''") + "'";
-                        if (i < md.Count - 1) wherekey += ",";
+                        wherekey = wherekey + "'" + messageIds.ElementAt(i).Replace("'", "''") + "'";
+                        if (i < messageIds.Count - 1) wherekey += ",";
                     }
                     wherekey += ")";
 
@@ -336,23 +334,23 @@ namespace DetectorThinClient
                                 while (dr.Read())
                                 {
 
-                                    XmlDocument dr1 = new XmlDocument();
-                                    Message s1 = new Message();
-                                    s1.setid(dr["Id"].ToString());
-                                    s1.setLat(dr["Lat"].ToString());
-                                    s1.setLon(dr["Lon"].ToString());
-                                    s1.setTimeStamp_Reporting(dr["TimeStamp_Reporting"].ToString());
-                                    s1.setTimeStamp_Start(dr["TimeStamp_Start"].ToString());
-                                    s1.setTimeStamp_End(dr["TimeStamp_End"].ToString());
-                                    s1.setDataSource(dr["DataSource"].ToString());
-                                    s1.setAddress(dr["Address"].ToString());
-                                    s1.setEventDescription(dr["EventDescription"].ToString());
-                                    s1.setRelatedStations(dr1);
-                                    s1.setRelatedTo(dr["RelatedTo"].ToString());
-                                    s1.setcategory(dr["Category"].ToString());
-                                    s1.setseverity(dr["Severity"].ToString());
+                                    XmlDocument relatedStations = new XmlDocument();
+                                    Message message = new Message();
+                                    message.setid(dr["Id"].ToString());
+                                    message.setLat(dr["Lat"].ToString());
+                                    message.setLon(dr["Lon"].ToString());
+                                    message.setTimeStamp_Reporting(dr["TimeStamp_Reporting"].ToString());
+                                    message.setTimeStamp_Start(dr["TimeStamp_Start"].ToString());
+                                    message.setTimeStamp_End(dr["TimeStamp_End"].ToString());
+                                    message.setDataSource(dr["DataSource"].ToString());
+                                    message.setAddress(dr["Address"].ToString());
+                                    message.setEventDescription(dr["EventDescription"].ToString());
+                                    message.setRelatedStations(relatedStations);
+                                    message.setRelatedTo(dr["RelatedTo"].ToString());
+                                    message.setcategory(dr["Category"].ToString());
+                                    message.setseverity(dr["Severity"].ToString());
 
-                                    msgs.Add(s1);
+                                    msgs.Add(message);
                                 }
 
 
@@ -379,7 +377,7 @@ namespace DetectorThinClient
 
         public bool IsTextMessagePresent(string stationname)
         {
-            bool s = false;
+            bool found = false;
 
 
             string query = "select * from ModelEvents where PendingTimeStamp >= '" + DateTime.Now.AddDays(-2).ToString("yyyy/MM/dd HH:mm:ss") +
@@ -402,7 +400,7 @@ namespace DetectorThinClient
                             if (dr.HasRows)
                             {
                                     StationsWithMessages.Add(stationname);
-                                    s = true;
+                                    found = true;
                             }
                         }
                     }
@@ -410,7 +408,7 @@ namespace DetectorThinClient
 
                 owner.myDBManager.FreeDBConn(conn);
 
-                return s;
+                return found;
             }
             catch (Exception ex)
             {
@@ -459,16 +457,15 @@ namespace DetectorThinClient
 
         private static string InfoWindowText(string text)
         {
-            string encoded = WebUtility.HtmlEncode(text ?? "");
-            return encoded.Replace("\\", "\\\\").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029");
+            return WebUtility.HtmlEncode(text ?? "").Replace("\\", "\\\\").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029");
         }
 
         private void buildHTMLMaoFile(GroupBox _maoHolder)
         {
-            string path1 = "c:\\DetectorThinClient\\Maps\\";
-            string path2 = "c:\\DetectorThinClient\\Icons\\";
+            string mapsFolder = "c:\\DetectorThinClient\\Maps\\";
+            string iconsFolder = "c:\\DetectorThinClient\\Icons\\";
             DirectoryInfo d = new DirectoryInfo("./");
-            DirectoryInfo dr = new DirectoryInfo(path2);
+            DirectoryInfo dr = new DirectoryInfo(iconsFolder);
 
             FileInfo[] Images = d.GetFiles("*.png");
 
@@ -477,18 +474,18 @@ namespace DetectorThinClient
             double lng2;
             double lat2;
 
-            string tbuild = "";
+            string textIconFolder = "";
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                if (!Directory.Exists(path1)) Directory.CreateDirectory(path1);
-                if (!Directory.Exists(path2)) Directory.CreateDirectory(path2);
+                if (!Directory.Exists(mapsFolder)) Directory.CreateDirectory(mapsFolder);
+                if (!Directory.Exists(iconsFolder)) Directory.CreateDirectory(iconsFolder);
 
-                string Mapsurl = path1 + "Map.html";
-                if (!File.Exists(Mapsurl))
+                string mapFile = mapsFolder + "Map.html";
+                if (!File.Exists(mapFile))
                 {
-                    File.Delete(Mapsurl);
-                    File.Create(Mapsurl).Dispose();
+                    File.Delete(mapFile);
+                    File.Create(mapFile).Dispose();
                 }
 
 
@@ -593,7 +590,7 @@ namespace DetectorThinClient
                         totalhtml += "});\n";
                         totalhtml += "\n";
 
-                        totalhtml += " \n var line" + i + "_marker = new google.maps.Marker({ position: {lat: " + ((Convert.ToDouble(lat) + Convert.ToDouble(lat2)) / 2) + ",lng: " + ((Convert.ToDouble(lng2) + Convert.ToDouble(lng)) / 2) + "}, map: map,label:{text: '" + delay_arr[i] + "',fontSize: \"26px\" },icon: {url: '../Icons/labelicon.png',scaledSize: new google.maps.Size(78, 40)}});\n";
+                        totalhtml += " \n var line" + i + "_marker = new google.maps.Marker({ position: {lat: " + ((lat + lat2) / 2) + ",lng: " + ((lng2 + lng) / 2) + "}, map: map,label:{text: '" + delay_arr[i] + "',fontSize: \"26px\" },icon: {url: '../Icons/labelicon.png',scaledSize: new google.maps.Size(78, 40)}});\n";
 
 
                     }
@@ -612,43 +609,43 @@ namespace DetectorThinClient
                     if (msgs == null || msgs.Count == 0) msgs = getOpenMessages(_where);
               
 
-                    foreach (Message theModel in msgs) // put markers for  messages
+                    foreach (Message theMessage in msgs) // put markers for  messages
                     {
-                        totalhtml += "\n var T" + theModel.get_id() + " = {lat: " + theModel.getLat() + ",lng: " + theModel.getLon() + "};";
+                        totalhtml += "\n var T" + theMessage.get_id() + " = {lat: " + theMessage.getLat() + ",lng: " + theMessage.getLon() + "};";
                         
-                        switch (theModel.getseverity())
+                        switch (theMessage.getseverity())
                         {
                             case "0":
 
-                                totalhtml += " \n var T_" + theModel.get_id() + "_marker = new google.maps.Marker({ position: T" + theModel.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/msg0.png',scaledSize: new google.maps.Size(48, 48)}});";
+                                totalhtml += " \n var T_" + theMessage.get_id() + "_marker = new google.maps.Marker({ position: T" + theMessage.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/msg0.png',scaledSize: new google.maps.Size(48, 48)}});";
                                 break;
 
                             case "1":
 
-                                totalhtml += " \n var T_" + theModel.get_id() + "_marker = new google.maps.Marker({ position: T" + theModel.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/msg1.png',scaledSize: new google.maps.Size(48, 48)}});";
+                                totalhtml += " \n var T_" + theMessage.get_id() + "_marker = new google.maps.Marker({ position: T" + theMessage.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/msg1.png',scaledSize: new google.maps.Size(48, 48)}});";
                                 break;
                             case "2":
 
-                                totalhtml += " \n var T_" + theModel.get_id() + "_marker = new google.maps.Marker({ position: T" + theModel.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/msg2.png',scaledSize: new google.maps.Size(48, 48)}});";
+                                totalhtml += " \n var T_" + theMessage.get_id() + "_marker = new google.maps.Marker({ position: T" + theMessage.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/msg2.png',scaledSize: new google.maps.Size(48, 48)}});";
                                 break;
 
                             case "3":
 
-                                totalhtml += " \n var T_" + theModel.get_id() + "_marker = new google.maps.Marker({ position: T" + theModel.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/MessageIcon.png',scaledSize: new google.maps.Size(48, 48)}});";
+                                totalhtml += " \n var T_" + theMessage.get_id() + "_marker = new google.maps.Marker({ position: T" + theMessage.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/MessageIcon.png',scaledSize: new google.maps.Size(48, 48)}});";
                                 break;
                             default:
 
-                                totalhtml += " \n var T_" + theModel.get_id() + "_marker = new google.maps.Marker({ position: T" + theModel.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/MessageIcon.png',scaledSize: new google.maps.Size(48, 48)}});";
+                                totalhtml += " \n var T_" + theMessage.get_id() + "_marker = new google.maps.Marker({ position: T" + theMessage.get_id() + ", map: map,label: '', icon: {url: 'c:/DetectorThinClient/Icons/MessageIcon.png',scaledSize: new google.maps.Size(48, 48)}});";
                                 break;
 
 
                         }
-                        totalhtml += " var infowindow_" + theModel.get_id() + " = new google.maps.InfoWindow({ ";
-                        totalhtml += "  content: \"" + InfoWindowText(theModel.getAddress()) + " <br /> <br /> Event Details: " + InfoWindowText(theModel.getEventDescription()) + "\"";
+                        totalhtml += " var infowindow_" + theMessage.get_id() + " = new google.maps.InfoWindow({ ";
+                        totalhtml += "  content: \"" + InfoWindowText(theMessage.getAddress()) + " <br /> <br /> Event Details: " + InfoWindowText(theMessage.getEventDescription()) + "\"";
                         totalhtml += "});";
-                        totalhtml += "google.maps.event.addListener(T_" + theModel.get_id() + "_marker, 'click', function()";
+                        totalhtml += "google.maps.event.addListener(T_" + theMessage.get_id() + "_marker, 'click', function()";
                         totalhtml += "{";
-                        totalhtml += "  infowindow_" + theModel.get_id() + ".open(map, T_" + theModel.get_id() + "_marker);";
+                        totalhtml += "  infowindow_" + theMessage.get_id() + ".open(map, T_" + theMessage.get_id() + "_marker);";
                         totalhtml += "});";
 
                     }
@@ -661,9 +658,9 @@ namespace DetectorThinClient
                     {
                         if (fts.Messagesbx.Checked)
                         {
-                            if (StationsWithMessages.Contains(theModel.Name) || IsTextMessagePresent(theModel.Name)) tbuild = "/Text_NoWhite";
+                            if (StationsWithMessages.Contains(theModel.Name) || IsTextMessagePresent(theModel.Name)) textIconFolder = "/Text_NoWhite";
                             else
-                                tbuild = "";
+                                textIconFolder = "";
                         }
                         if (theModel.Name != null && theModel.Name != "")
                         {
@@ -678,23 +675,23 @@ namespace DetectorThinClient
                                     {
                                         case "0":
 
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/poweroff.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/poweroff.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         case "1":
 
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/low.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/low.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         case "2":
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/med.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/med.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         case "3":
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/high.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/high.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         case "4":
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/comm.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/comm.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         case "5":
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/ok.PNG',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/ok.PNG',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         default:
                                             totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map,label: '" + tempname + "', icon: {url: 'c:/DetectorThinClient/Icons/Regular Station/ok.PNG',scaledSize: new google.maps.Size(48, 70)}});";
@@ -706,28 +703,28 @@ namespace DetectorThinClient
                                     switch (theModel.AlarmStatus)
                                     {
                                         case "0":
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/poweroff.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/poweroff.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
 
                                         case "1":
 
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/low.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/low.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         case "2":
 
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/med.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/med.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         case "3":
 
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/high.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/high.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         case "4":
 
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/comm.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/comm.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         case "5":
 
-                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + tbuild + "/ok.png',scaledSize: new google.maps.Size(48, 70)}});";
+                                            totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/" + StationTypeFolderName(theModel.StationType) + textIconFolder + "/ok.png',scaledSize: new google.maps.Size(48, 70)}});";
                                             break;
                                         default:
                                             totalhtml += " \n var " + tempname + "_marker = new google.maps.Marker({ position: " + tempname + ", map: map, icon: {url: 'c:/DetectorThinClient/Icons/Regular Station/ok.PNG',scaledSize: new google.maps.Size(48, 70)}});";
@@ -756,7 +753,7 @@ namespace DetectorThinClient
                 totalhtml += "\n</body>";
                 totalhtml += "\n</html>";
 
-                File.WriteAllText(Mapsurl, totalhtml);
+                File.WriteAllText(mapFile, totalhtml);
 
 
 
@@ -821,7 +818,7 @@ namespace DetectorThinClient
                 dgModels.Controls.Clear();
                 for (int i = 0; i < owner.myDataRepository.Models.Length; i++)
                 {
-                    if (owner.myDataRepository.Models[i].Status != 0)
+                    if (owner.myDataRepository.Models[i].Status != (int)ModelStatus.Inactive)
                     {
                         row1 = new String[5];
                         // We check for changes in the domain value. We know the models are sorted by domain in the  repository
@@ -1010,7 +1007,7 @@ namespace DetectorThinClient
 
         }
 
-        private void display_model_events(string modelname, int modelindex, bool fromrepo)
+        private void display_model_events(string modelname, int rowIndex, bool fromrepo)
         {
             int conn = -1;
             string s = "";
@@ -1093,7 +1090,7 @@ namespace DetectorThinClient
 
             }
         }
-        private void display_model_data(string modelname, int _Pindex, bool froprepo)
+        private void display_model_data(string modelname, int modelIndex, bool froprepo)
         {
             int conn = -1;
             string s = "";
@@ -1108,14 +1105,14 @@ namespace DetectorThinClient
                     dgModelLastData.Rows.Clear();
                     if (froprepo)
                     {
-                        for (int i = 0; i < owner.myDataRepository.Models[_Pindex].Variables.Length; i++)
+                        for (int i = 0; i < owner.myDataRepository.Models[modelIndex].Variables.Length; i++)
                         {
-                            if (owner.myDataRepository.Models[_Pindex].Variables[i].Name != null)
+                            if (owner.myDataRepository.Models[modelIndex].Variables[i].Name != null)
                             {
-                                row[0] = owner.myDataRepository.Models[_Pindex].Variables[i].Name;
-                                row[1] = owner.myDataRepository.Models[_Pindex].Variables[i].Units;
+                                row[0] = owner.myDataRepository.Models[modelIndex].Variables[i].Name;
+                                row[1] = owner.myDataRepository.Models[modelIndex].Variables[i].Units;
 
-                                row[2] = String.Format("{0:0.00}", Convert.ToDouble(owner.myDataRepository.Models[_Pindex].Variables[i].CurrentValue));
+                                row[2] = String.Format("{0:0.00}", Convert.ToDouble(owner.myDataRepository.Models[modelIndex].Variables[i].CurrentValue));
 
                                 dgModelLastData.Rows.Add(row);
 
@@ -1155,14 +1152,14 @@ namespace DetectorThinClient
                                     
                                         row[0] = dr.GetName(i);
                                         row[1] = "*";
-                                        string temp = owner.myDataRepository.getVarScemanticName(_Pindex, row[0]);
-                                        for (int j = 0; j < owner.myDataRepository.Models[_Pindex].Variables.Length; j++)
-                                            if (owner.myDataRepository.Models[_Pindex].Variables[j].Name != null)
-                                                if (owner.myDataRepository.Models[_Pindex].Variables[j].SemanticName != null)
-                                                    if (temp != null)
-                                                        if ((owner.myDataRepository.Models[_Pindex].Variables[j].Name.Equals(temp)) || (owner.myDataRepository.Models[_Pindex].Variables[j].SemanticName.Equals(temp)))
+                                        string semanticName = owner.myDataRepository.getVarScemanticName(modelIndex, row[0]);
+                                        for (int j = 0; j < owner.myDataRepository.Models[modelIndex].Variables.Length; j++)
+                                            if (owner.myDataRepository.Models[modelIndex].Variables[j].Name != null)
+                                                if (owner.myDataRepository.Models[modelIndex].Variables[j].SemanticName != null)
+                                                    if (semanticName != null)
+                                                        if ((owner.myDataRepository.Models[modelIndex].Variables[j].Name.Equals(semanticName)) || (owner.myDataRepository.Models[modelIndex].Variables[j].SemanticName.Equals(semanticName)))
                                                         {
-                                                            row[1] = owner.myDataRepository.Models[_Pindex].Variables[j].Units;
+                                                            row[1] = owner.myDataRepository.Models[modelIndex].Variables[j].Units;
                                                             break;
 
                                                         }
@@ -1266,8 +1263,8 @@ namespace DetectorThinClient
                             index = i;
                             break;
                         }
-                frmCurrentEvent mdd = new frmCurrentEvent(owner, n, index);
-                mdd.Show();
+                frmCurrentEvent currentEvent = new frmCurrentEvent(owner, n, index);
+                currentEvent.Show();
 
             }
             catch (Exception ex)
@@ -1635,7 +1632,7 @@ MessageBoxIcon.Question);
 
                 if (dr == DialogResult.Yes)
                 {
-                    File.Delete("C:\\DetectorThinClient\\Servers\\Connection.bin");
+                    File.Delete(Program.CredentialsFile);
 
                     System.Environment.Exit(0);
                     return;
@@ -1688,8 +1685,8 @@ MessageBoxIcon.Question);
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                frmErrorsCenter measurments = new frmErrorsCenter(owner);
-                measurments.Show();
+                frmErrorsCenter errorsCenter = new frmErrorsCenter(owner);
+                errorsCenter.Show();
                 Cursor.Current = Cursors.Default;
             }
             catch (Exception ex)
@@ -1728,20 +1725,20 @@ MessageBoxIcon.Question);
         {
             searchtext = textsearch_box.Text;
             string latitude = "";
-            double Long;
-            string longitude = "";
             double lat;
+            string longitude = "";
+            double lng;
             StreamReader responseReader = null;
 
             string[] seperateLatLong = new string[2];
             // format:lat,long
 
             seperateLatLong = searchtext.Replace(" ",string.Empty).Split(',');
-            if (seperateLatLong.Length > 1 && double.TryParse(seperateLatLong[0], out Long) && double.TryParse(seperateLatLong[1], out lat))
+            if (seperateLatLong.Length > 1 && double.TryParse(seperateLatLong[0], out lat) && double.TryParse(seperateLatLong[1], out lng))
             {
 
-                SearchLong = lat.ToString();
-                SearchLat = Long.ToString();
+                SearchLong = lng.ToString();
+                SearchLat = lat.ToString();
 
 
             }
@@ -1784,7 +1781,7 @@ MessageBoxIcon.Question);
                                 if (!firstLat)
                                 {
                                     xmlReader.Read();
-                                    latitude = xmlReader.Value.ToString();
+                                    latitude = xmlReader.Value;
                                     firstLat = true;
 
                                 }
@@ -1796,7 +1793,7 @@ MessageBoxIcon.Question);
                                 if (!firstLon)
                                 {
                                     xmlReader.Read();
-                                    longitude = xmlReader.Value.ToString();
+                                    longitude = xmlReader.Value;
                                     firstLon = true;
 
 
@@ -1805,8 +1802,8 @@ MessageBoxIcon.Question);
 
                         }
                     }
-                    SearchLong = longitude.ToString();
-                    SearchLat = latitude.ToString();
+                    SearchLong = longitude;
+                    SearchLat = latitude;
                 }
                 catch (Exception ed)
                 {
@@ -1954,9 +1951,9 @@ MessageBoxIcon.Question);
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                frmManualSamples msgs;
-                msgs = new frmManualSamples(owner);
-                msgs.Show();
+                frmManualSamples manualSamples;
+                manualSamples = new frmManualSamples(owner);
+                manualSamples.Show();
                 Cursor.Current = Cursors.Default;
             }
             catch (Exception ex)
