@@ -12,10 +12,10 @@ namespace DetectorThinClient
     public partial class ChartsViewer : UserControl
     {
         #region Populate Chart option
-        private void display3DensityROCbyTimeChart(bool makePDF)
+        private void display2DensityROCbyTimeChart(bool makePDF)
         {
             int connidx = -1;
-            int maxData = 0;
+            int valueCount = 0;
             string strvar = "";
             string szSQL = "";
             SqlDataReader result = null;
@@ -25,7 +25,7 @@ namespace DetectorThinClient
             // The buffer starts at ten million entries. It grows one slot at a time only beyond
             // that, and it is trimmed to the rows read once reading ends.
             double[] dVals = new double[10000000];
-            double[,] dvar = new double[40, 40];
+            double[,] changeCounts = new double[40, 40];
             double localvarlowlim = 0;
             double localvarhighlim = 0;
             double minchange = double.MaxValue, maxchange = double.MinValue;
@@ -57,7 +57,7 @@ namespace DetectorThinClient
                 // With no match, both limits stay 0.
                 for (int i = 0; i < owner.myDataRepository.Models[modelindex].Variables.Length; i++)
                     if ((owner.myDataRepository.Models[modelindex].Variables[i].Name != null) && (strvar != null))
-                        if (strvar.ToString().Trim().Equals(owner.myDataRepository.Models[modelindex].Variables[i].Name.Trim().ToString()))
+                        if (strvar.Trim().Equals(owner.myDataRepository.Models[modelindex].Variables[i].Name.Trim()))
                         {
                             localvarlowlim = owner.myDataRepository.Models[modelindex].Variables[i].UserLow;
                             localvarhighlim = owner.myDataRepository.Models[modelindex].Variables[i].UserHigh;
@@ -107,24 +107,24 @@ namespace DetectorThinClient
                         stopReport = false;
                         break;
                     }
-                    if (maxData % 1000 == 0) Application.DoEvents();
+                    if (valueCount % 1000 == 0) Application.DoEvents();
                     if (result[strvar] == System.DBNull.Value) continue;
-                    maxData++;
-                    if (dVals.Length < maxData) System.Array.Resize(ref dVals, maxData);
+                    valueCount++;
+                    if (dVals.Length < valueCount) System.Array.Resize(ref dVals, valueCount);
                     // Values outside [UserLow, UserHigh] are stored as the nearer limit, so the
                     // changes never exceed the user range.
                     if (((double)result[strvar] >= localvarlowlim) && ((double)result[strvar] <= localvarhighlim))
                     {
-                        dVals[maxData - 1] = (double)result[strvar];
+                        dVals[valueCount - 1] = (double)result[strvar];
                     }
                     else
                     {
-                        if ((double)result[strvar] < localvarlowlim) dVals[maxData - 1] = localvarlowlim;
-                        if ((double)result[strvar] > localvarhighlim) dVals[maxData - 1] = localvarhighlim;
+                        if ((double)result[strvar] < localvarlowlim) dVals[valueCount - 1] = localvarlowlim;
+                        if ((double)result[strvar] > localvarhighlim) dVals[valueCount - 1] = localvarhighlim;
                     }
                 }
                 owner.myDBManager.FreeDBConn(connidx);
-                System.Array.Resize(ref dVals, maxData);
+                System.Array.Resize(ref dVals, valueCount);
 
                 // For every start sample, the change to each of the next 1..29 samples is taken.
                 // The last 30 samples are not used as start points. With 30 or fewer samples the
@@ -165,7 +165,7 @@ namespace DetectorThinClient
                         // rounds to 40 is counted in the top bin, 39.
                         idx = Math.Min(39, (int)Math.Round((dvalue - minchange) / (maxchange - minchange) * 40));
                         if ((idx >= 0) && (idx <= 39))
-                            dvar[j, idx]++;
+                            changeCounts[j, idx]++;
                     }
 
 
@@ -177,7 +177,7 @@ namespace DetectorThinClient
                         // give entry 405 at y = min + 10 * range / 40.
                         x[i + 40 * j] = i;
                         y[i + 40 * j] = minchange + j * (maxchange - minchange) / 40;
-                        z[i + 40 * j] = dvar[i, j];
+                        z[i + 40 * j] = changeCounts[i, j];
                     }
 
                 for (int i = 0; i < z.Length; i++)
@@ -237,7 +237,7 @@ namespace DetectorThinClient
             }
         }
 
-        private void display3DensityDCbyTimeChart(bool makePDF)
+        private void display2DensityDCbyTimeChart(bool makePDF)
         {
             int connidx = -1;
             string szSQL;
@@ -284,10 +284,10 @@ namespace DetectorThinClient
                 timewindowmax = 300;
                 maxrange = 3;
             }
-            // freq is indexed by [run length in rows, level]. prevDyn has one spare slot past
+            // freq is indexed by [run length in rows, level]. runLengths has one spare slot past
             // numyscale so the check on the next level stays in range at the top level.
             double[,] freq = new double[twidx, yscale];
-            int[] prevDyn = new int[yscale];
+            int[] runLengths = new int[yscale];
             double[] x = new double[numdata];
             double[] y = new double[numdata];
             double[] z = new double[numdata];
@@ -344,26 +344,26 @@ namespace DetectorThinClient
                         if (idx > startscale) idx = startscale;
                         for (int i = 0; i < idx; i++)
                         {
-                            prevDyn[i]++;
+                            runLengths[i]++;
                         }
                         for (int i = idx; i < numyscale; i++)
-                            prevDyn[i] = 0;
+                            runLengths[i] = 0;
                     }
                     else
                     {
                         // A null BM ends every running level.
                         for (int i = 0; i < numyscale; i++)
                             if (i < numyscale)
-                                prevDyn[i] = 0;
+                                runLengths[i] = 0;
                     }
-                    // prevDyn never decreases from one level to the next, so the first level whose
+                    // runLengths never increases from one level to the next, so the first level whose
                     // next entry is 0 is the highest active level. Its current run length is
-                    // counted once per row, not once per finished run. prevDyn[numyscale] is never
+                    // counted once per row, not once per finished run. runLengths[numyscale] is never
                     // written, so this loop always stops by j = numyscale - 1.
                     for (int j = 0; j < numyscale; j++)
-                        if (prevDyn[j + 1] == 0)
+                        if (runLengths[j + 1] == 0)
                         {
-                            midx = prevDyn[j];
+                            midx = runLengths[j];
                             // Runs longer than maxround rows are counted in the last time-window
                             // column.
                             if (midx > maxround) midx = maxround;
@@ -567,16 +567,16 @@ namespace DetectorThinClient
             try
             {
                 // Values are 0xRRGGBB. colors must hold at least ten entries.
-                colors[0] = (int)(uint)0xffffff;
-                colors[1] = (int)(uint)0xfafd80;
-                colors[2] = (int)(uint)0xff8000;
-                colors[3] = (int)(uint)0xff80ff;
-                colors[4] = (int)(uint)0x00ff00;
-                colors[5] = (int)(uint)0x008000;
-                colors[6] = (int)(uint)0x804000;
-                colors[7] = (int)(uint)0x0000ff;
-                colors[8] = (int)(uint)0xC0C0C0;
-                colors[9] = (int)(uint)0x000000;
+                colors[0] = 0xffffff;
+                colors[1] = 0xfafd80;
+                colors[2] = 0xff8000;
+                colors[3] = 0xff80ff;
+                colors[4] = 0x00ff00;
+                colors[5] = 0x008000;
+                colors[6] = 0x804000;
+                colors[7] = 0x0000ff;
+                colors[8] = 0xC0C0C0;
+                colors[9] = 0x000000;
             }
             catch { }
         }

@@ -20,8 +20,8 @@ namespace DetectorThinClient
         public ColorScaleManager myColorScaleManager;
         string modelname;
         int modelindex;
-        private DateTime std;
-        private DateTime end;
+        private DateTime startDate;
+        private DateTime endDate;
         private string parameter;
         private ToolTip toolTip1 = new ToolTip();
 
@@ -73,8 +73,8 @@ namespace DetectorThinClient
             modelname = m_name;
             modelindex = idx;
             isChart18 = true;
-            std = stdate;
-            end = enddate;
+            startDate = stdate;
+            endDate = enddate;
             parameter = parameter_name;
             setColorArray();
             initToolTipText();
@@ -131,8 +131,8 @@ namespace DetectorThinClient
                             // requested parameter.
                             this.cmbChartType.SelectedIndex = 21;
                             this.rbHistoryChart.Checked = true;
-                            this.dtEnddate.Value = this.end;
-                            this.dtStartTime.Value = this.std;
+                            this.dtEnddate.Value = this.endDate;
+                            this.dtStartTime.Value = this.startDate;
                           
                                 for (int lb_index = 0; lb_index < this.clbVars.Items.Count; ++lb_index)
                                 {
@@ -256,8 +256,7 @@ namespace DetectorThinClient
                         }
                         else
                         {
-                            // Contains runs on owner.AlarmingVars; whether it matches a whole name
-                            // or part of a string depends on that member's type.
+                            // AlarmingVars is a List<string>, so Contains matches whole variable names only.
                             if (owner.AlarmingVars.Contains(clbVars.Items[i].ToString()))
                             {
                                 clbVars.SetItemChecked(i, true);
@@ -286,7 +285,7 @@ namespace DetectorThinClient
             {
                 // A model with status 5 has the colour and scale controls disabled. Nothing shown
                 // here turns them back on.
-                if (owner.myDataRepository.Models[modelindex].Status == 5)
+                if (owner.myDataRepository.Models[modelindex].Status == (int)ModelStatus.Locked)
                 {
                     btnColorVar1.Enabled = false;
                     btnColorVar2.Enabled = false;
@@ -319,31 +318,31 @@ namespace DetectorThinClient
          *****************************************************************************/
         public string reportCurrentEvents()
         {
-            string sql;
+            string html;
             string strTime = "";
             try
             {
 
                 // Only the table header row is produced here; the table has no data rows.
-                sql = "<html>";
-                sql += "<header></header><body>";
-                sql += "<table border = 1>";
-                sql += "<tr>";
-                sql += "<th>Model</th>";
-                sql += "<th>StartTime</th>";
-                sql += "<th>TriggerTime</th>";
-                sql += "<th>AlarmType</th>";
-                sql += "<th>AlarmKey</th>";
-                sql += "<th>Severity</th>";
-                sql += "<th>Description</th>";
-                sql += "</tr>";
+                html = "<html>";
+                html += "<header></header><body>";
+                html += "<table border = 1>";
+                html += "<tr>";
+                html += "<th>Model</th>";
+                html += "<th>StartTime</th>";
+                html += "<th>TriggerTime</th>";
+                html += "<th>AlarmType</th>";
+                html += "<th>AlarmKey</th>";
+                html += "<th>Severity</th>";
+                html += "<th>Description</th>";
+                html += "</tr>";
 
 
-                sql += "</table>";
-                sql += "</body>";
-                sql += "</html>";
+                html += "</table>";
+                html += "</body>";
+                html += "</html>";
 
-                return sql;
+                return html;
             }
             catch (Exception _Exception)
             {
@@ -542,10 +541,9 @@ namespace DetectorThinClient
                 // any of those draws nothing.
                 if (cmbChartType.SelectedIndex == 7)
                 {
-                    DateTime firstday = dtStartTime.Value;
                     // The histogram types need at least 28 days between start and end. For
                     // example, a span of 27.9 days is refused with a message.
-                    if (dtEnddate.Value.Subtract(firstday).TotalDays < 28)
+                    if (dtEnddate.Value.Subtract(dtStartTime.Value).TotalDays < 28)
                     { MessageBox.Show("To display histogram, please choose time frame of 30 days minimum."); }
                     else
                     {
@@ -554,8 +552,7 @@ namespace DetectorThinClient
                 }
                 if (cmbChartType.SelectedIndex == 8)
                 {
-                    DateTime firstday = dtStartTime.Value;
-                    if (dtEnddate.Value.Subtract(firstday).TotalDays < 28)
+                    if (dtEnddate.Value.Subtract(dtStartTime.Value).TotalDays < 28)
                     { MessageBox.Show("To display histogram, please choose time frame of 30 days minimum."); }
                     else
                     {
@@ -564,8 +561,7 @@ namespace DetectorThinClient
                 }
                 if (cmbChartType.SelectedIndex == 9)
                 {
-                    DateTime firstday = dtStartTime.Value;
-                    if (dtEnddate.Value.Subtract(firstday).TotalDays < 28)
+                    if (dtEnddate.Value.Subtract(dtStartTime.Value).TotalDays < 28)
                     { MessageBox.Show("To display histogram, please choose time frame of 30 days minimum."); }
                     else
                     {
@@ -574,8 +570,7 @@ namespace DetectorThinClient
                 }
                 if (cmbChartType.SelectedIndex == 10)
                 {
-                    DateTime firstday = dtStartTime.Value;
-                    if (dtEnddate.Value.Subtract(firstday).TotalDays < 28)
+                    if (dtEnddate.Value.Subtract(dtStartTime.Value).TotalDays < 28)
                     { MessageBox.Show("To display histogram, please choose time frame of 30 days minimum."); }
                     else
                     {
@@ -584,8 +579,7 @@ namespace DetectorThinClient
                 }
                 if (cmbChartType.SelectedIndex == 11)
                 {
-                    DateTime firstday = dtStartTime.Value;
-                    if (dtEnddate.Value.Subtract(firstday).TotalDays < 28)
+                    if (dtEnddate.Value.Subtract(dtStartTime.Value).TotalDays < 28)
                     { MessageBox.Show("To display histogram, please choose time frame of 30 days minimum."); }
                     else
                     {
@@ -603,8 +597,7 @@ namespace DetectorThinClient
                     }
                     else
                     {
-                        DateTime firstday = dtStartTime.Value;
-                        if (dtEnddate.Value.Subtract(firstday).TotalDays < 28)
+                            if (dtEnddate.Value.Subtract(dtStartTime.Value).TotalDays < 28)
                         { MessageBox.Show("To display histogram, please choose time frame of 30 days minimum."); }
                         else
                         {
@@ -646,13 +639,13 @@ namespace DetectorThinClient
                     }
                     else
                     {
-                        display3DensityROCbyTimeChart(makePDF);//17
+                        display2DensityROCbyTimeChart(makePDF);//17
                     }
                 }
 
                 if (cmbChartType.SelectedIndex == 18)
                 {
-                    display3DensityDCbyTimeChart(makePDF);//18
+                    display2DensityDCbyTimeChart(makePDF);//18
                 }
 
                 if (cmbChartType.SelectedIndex == 19)//event trend over selected time period
@@ -662,7 +655,7 @@ namespace DetectorThinClient
 
                 if (cmbChartType.SelectedIndex == 20)
                 {
-                    PressureByHour(makePDF);
+                    displayAvgAndStdByHourChart(makePDF);
                 }
 
                 if (cmbChartType.SelectedIndex == 21)//dc trend over manual sampels
@@ -683,7 +676,7 @@ namespace DetectorThinClient
         {
             string[] myAxisLabels = labels;  //labels as strings
             double[] xArray = new double[data1.Length]; // dummy array,
-            double[] densLabels = new double[data1.Length];  // Element -> NaN, if not close to manual sample, otherwise data at manual sample times
+            double[] sampleValues = new double[data1.Length];  // Element -> NaN, if not close to manual sample, otherwise data at manual sample times
 
             string tsLabel = "";
 
@@ -692,13 +685,13 @@ namespace DetectorThinClient
                 // Both arrays are sized from data1, so they are as long as the full preallocated
                 // buffer (1,000,000 entries), not as long as the rows actually loaded.
                 Array.Copy(data1, xArray, data1.Length);
-                Array.Copy(data1, densLabels, data1.Length);
+                Array.Copy(data1, sampleValues, data1.Length);
 
                 // Every position starts as NaN so the line layer draws only the points that get a
                 // manual sample value; xArray becomes the plain index 0..n-1.
-                for (int i = 0; i < densLabels.Length; i++)  // setting to NaN.
+                for (int i = 0; i < sampleValues.Length; i++)  // setting to NaN.
                 {  
-                    densLabels[i] = Double.NaN;
+                    sampleValues[i] = Double.NaN;
                     xArray[i] = i;
                 }
 
@@ -718,7 +711,7 @@ namespace DetectorThinClient
                        
                         // The value plotted is taken from column 3 of the sample grid, so the
                         // marker height follows that column rather than the chart's own data.
-                        densLabels[indx] = Convert.ToDouble(dgSamples.Rows[i].Cells[3].Value);
+                        sampleValues[indx] = Convert.ToDouble(dgSamples.Rows[i].Cells[3].Value);
                        
                     }
                 }
@@ -729,7 +722,7 @@ namespace DetectorThinClient
                 c.xAxis().setColors(unchecked((int)0xFF000000));
                 c.yAxis().setColors(unchecked((int)0xFF000000));
                      LineLayer layer4 = c.addLineLayer();    // manual samples layer
-                    layer4.addDataSet(densLabels, 0xCF4040, "").setDataSymbol(ChartDirector.Chart.SquareSymbol, 7);
+                    layer4.addDataSet(sampleValues, 0xCF4040, "").setDataSymbol(ChartDirector.Chart.SquareSymbol, 7);
 
                     c.yAxis2().setTitle("Manual Sample", "Arial Bold Italic", 12);  // bold italic 
 
