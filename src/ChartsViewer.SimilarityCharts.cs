@@ -28,18 +28,18 @@ namespace DetectorThinClient
             // row grows all four arrays by one element, copying them every time. They are cut to
             // the row count after reading.
             string[] timestamps = new string[1000000];
-            double[] datapointa = new double[1000000];
-            double[] datapointb = new double[1000000];
-            double[] datapointc = new double[1000000];
+            double[] similarityValues = new double[1000000];
+            double[] topologyValues = new double[1000000];
+            double[] distanceValues = new double[1000000];
             int division,remainder;
-            string busyindex = "";
+            string eventId = "";
             try
             {
                 Cursor = Cursors.WaitCursor;
                 Chart.setLicenseCode("CHARTDIRECTOR-LICENSE-CODE");
 
                 // Unchecked plots RelativeSimilarity and checked plots Similarity; both land in
-                // datapointa, under the series and axis title of the column read.
+                // similarityValues, under the series and axis title of the column read.
                 if (!cbShowAbsolutCases.Checked)
                 {
                     sql = "Select TimeStamp,RelativeSimilarity,Topology,Distance,BADDistance from ModelMulti with(nolock)";
@@ -138,9 +138,9 @@ namespace DetectorThinClient
                     if (timestamps.Length < resultscounter)
                     {
                         Array.Resize(ref timestamps, resultscounter);
-                        Array.Resize(ref datapointa, resultscounter);
-                        Array.Resize(ref datapointb, resultscounter);
-                        Array.Resize(ref datapointc, resultscounter);
+                        Array.Resize(ref similarityValues, resultscounter);
+                        Array.Resize(ref topologyValues, resultscounter);
+                        Array.Resize(ref distanceValues, resultscounter);
                     }
 
                     
@@ -155,7 +155,7 @@ namespace DetectorThinClient
                         // rather than as a gap.
                         if (mydatareader["RelativeSimilarity"] != DBNull.Value)
                         {
-                            datapointa[resultscounter - 1] = (double)mydatareader["RelativeSimilarity"];
+                            similarityValues[resultscounter - 1] = (double)mydatareader["RelativeSimilarity"];
                         }
                     }
                     else
@@ -165,16 +165,16 @@ namespace DetectorThinClient
                             // Unboxing needs the exact stored type: Similarity must arrive as int
                             // and the other columns as float. Any other type throws
                             // InvalidCastException, and the chart is abandoned in the catch block.
-                            datapointa[resultscounter - 1] = (int)mydatareader["Similarity"];
+                            similarityValues[resultscounter - 1] = (int)mydatareader["Similarity"];
                         }
                     }
                     if (mydatareader["Topology"] != DBNull.Value)
                     {
-                        datapointb[resultscounter - 1] = (double) mydatareader["Topology"];
+                        topologyValues[resultscounter - 1] = (double) mydatareader["Topology"];
                     }
                     if (mydatareader["Distance"] != DBNull.Value)
                     {
-                        datapointc[resultscounter - 1] = (double) mydatareader["Distance"];
+                        distanceValues[resultscounter - 1] = (double) mydatareader["Distance"];
                     }
                     // The quotient is unused. The remainder makes the label and message pump run
                     // on rows 1,000, 2,000 and so on.
@@ -188,9 +188,9 @@ namespace DetectorThinClient
 
                 // With zero rows, all four arrays become empty.
                 Array.Resize(ref timestamps, resultscounter);
-                Array.Resize(ref datapointa, resultscounter);
-                Array.Resize(ref datapointb, resultscounter);
-                Array.Resize(ref datapointc, resultscounter);
+                Array.Resize(ref similarityValues, resultscounter);
+                Array.Resize(ref topologyValues, resultscounter);
+                Array.Resize(ref distanceValues, resultscounter);
 
                 // Create a XYChart object. Set background color to
                 // light blue (EEEEFF), with 1 pixel 3D border effect.
@@ -206,7 +206,7 @@ namespace DetectorThinClient
                 string similarity = cbShowAbsolutCases.Checked ? "Similarity" : "R-Similarity";
                 c.yAxis().setTitle(similarity).setAlignment(Chart.TopLeft2);
                 c.yAxis().setColors(0xcc0000, 0xcc0000, 0xcc0000);
-                layer.addDataSet(datapointa, 0xcc0000, similarity);
+                layer.addDataSet(similarityValues, 0xcc0000, similarity);
 
 
                 if (cbShowTopolog.CheckState == CheckState.Checked)
@@ -215,7 +215,7 @@ namespace DetectorThinClient
                     c.yAxis2().setTitle("Topology").setAlignment(Chart.TopRight2);
                     c.yAxis2().setColors(0x008000, 0x008000, 0x008000);
                     LineLayer layer2 = c.addLineLayer2();
-                    layer2.addDataSet(datapointb, 0x008000, "Topology");
+                    layer2.addDataSet(topologyValues, 0x008000, "Topology");
                     // Bind the line layer to the the second y-axis
                     layer2.setUseYAxis2();
                 }
@@ -227,7 +227,7 @@ namespace DetectorThinClient
 
                     axis3.setColors(0x0000cc, 0x0000cc, 0x0000cc);
                     LineLayer layer3 = c.addLineLayer();
-                    layer3.addDataSet(datapointc, 0x0000cc, "Distance");
+                    layer3.addDataSet(distanceValues, 0x0000cc, "Distance");
                     // Bind the line layer to the additional axis
                     layer3.setUseYAxis(axis3);
 
@@ -238,7 +238,7 @@ namespace DetectorThinClient
                 if (!cbManualY.Checked) { c.yAxis().setAutoScale(); }
                 else
                 {
-                    c.yAxis().setLinearScale(double.Parse(txtLowM.Text.ToString()), double.Parse(txtHighM.Text.ToString()));
+                    c.yAxis().setLinearScale(double.Parse(txtLowM.Text), double.Parse(txtHighM.Text));
                 }
 
                 // Set the labels on the x axis.
@@ -259,10 +259,10 @@ namespace DetectorThinClient
                     // Marks go at point index i, so an event shows only if some row carries its
                     // exact minute label. The mark text is "ID:" plus the dictionary value, drawn
                     // vertically.
-                    if(EventToMarkDate.ContainsKey(timestamps[i].ToString().Trim()))
+                    if(EventToMarkDate.ContainsKey(timestamps[i].Trim()))
                     {
-                        EventToMarkDate.TryGetValue(timestamps[i].ToString().Trim(), out busyindex);
-                        ChartDirector.TextBox mark = c.xAxis().addMark(i, 0xff0000, "ID:" + busyindex);
+                        EventToMarkDate.TryGetValue(timestamps[i].Trim(), out eventId);
+                        ChartDirector.TextBox mark = c.xAxis().addMark(i, 0xff0000, "ID:" + eventId);
                         mark.setAlignment(Chart.Left);
                         mark.setFontAngle(90);
                     }
@@ -383,10 +383,10 @@ namespace DetectorThinClient
             double bmlimit = 0.1;
             string title = cmbChartType.Text.Split('-')[1] + " ";
             string[] timestamps = new string[1000000];
-            double[] datapointa = new double[1000000];
-            double[] datapointb = new double[1000000];
-            double[] datapointc = new double[1000000];
-            string busyindex = "";
+            double[] noiseValues = new double[1000000];
+            double[] limitValues = new double[1000000];
+            double[] operationalValues = new double[1000000];
+            string eventId = "";
             int division, remainder;
 
             try
@@ -488,22 +488,22 @@ namespace DetectorThinClient
                     if (timestamps.Length < resultscounter)
                     {
                         Array.Resize(ref timestamps, resultscounter);
-                        Array.Resize(ref datapointa, resultscounter);
-                        Array.Resize(ref datapointb, resultscounter);
-                        Array.Resize(ref datapointc, resultscounter);
+                        Array.Resize(ref noiseValues, resultscounter);
+                        Array.Resize(ref limitValues, resultscounter);
+                        Array.Resize(ref operationalValues, resultscounter);
                     }
 
                     timestamps[resultscounter - 1] = ((DateTime)mydatareader["TimeStamp"]).ToString("yyyy/MM/dd HH:mm");
                     if (mydatareader["BM"] != DBNull.Value)
                     {
-                        datapointa[resultscounter - 1] = (double)mydatareader["BM"];
+                        noiseValues[resultscounter - 1] = (double)mydatareader["BM"];
                     }
                     // The limit is repeated for every row so that layer2 draws a flat line at that
                     // value on the primary axis, for example 0.1 across the whole range.
-                    datapointb[resultscounter - 1] = bmlimit;
+                    limitValues[resultscounter - 1] = bmlimit;
                     if (mydatareader["PR"] != DBNull.Value)
                     {
-                        datapointc[resultscounter - 1] = (double)mydatareader["PR"];
+                        operationalValues[resultscounter - 1] = (double)mydatareader["PR"];
                     }
                     division = Math.DivRem(resultscounter, 1000, out remainder);
                     if (remainder == 0)
@@ -513,9 +513,9 @@ namespace DetectorThinClient
                     }
                 }
                 Array.Resize(ref timestamps, resultscounter);
-                Array.Resize(ref datapointa, resultscounter);
-                Array.Resize(ref datapointb, resultscounter);
-                Array.Resize(ref datapointc, resultscounter);
+                Array.Resize(ref noiseValues, resultscounter);
+                Array.Resize(ref limitValues, resultscounter);
+                Array.Resize(ref operationalValues, resultscounter);
 
                 // Create a XYChart object. Set background color to
                 // light blue (EEEEFF), with 1 pixel 3D border effect.
@@ -534,8 +534,8 @@ namespace DetectorThinClient
                 c.yAxis().setTitle("Dynamic Noise").setAlignment(Chart.TopLeft2);
                 c.yAxis().setColors(0xcc0000, 0xcc0000, 0xcc0000);
                 c.yAxis().setTickColor(0x000000);
-                layer.addDataSet(datapointa, 0x0000ff, "Dynamic Noise");
-                layer2.addDataSet(datapointb, 0xcc0000, "Limit");
+                layer.addDataSet(noiseValues, 0x0000ff, "Dynamic Noise");
+                layer2.addDataSet(limitValues, 0xcc0000, "Limit");
 
 
                 if (cbShowOperational.Checked)
@@ -543,7 +543,7 @@ namespace DetectorThinClient
                     // Add a data set to the second y-axis
                     c.yAxis2().setTitle("Operational").setAlignment(Chart.TopRight2);
                     c.yAxis2().setColors(0x22b14c, 0x22b14c, 0x22b14c);
-                    layer3.addDataSet(datapointc, 0x22b14c, "Operational");
+                    layer3.addDataSet(operationalValues, 0x22b14c, "Operational");
                     // Bind the line layer to an additional right axis
                     Axis axis3 = c.addAxis(Chart.Right, 50);
                     layer3.setUseYAxis(axis3);
@@ -560,7 +560,7 @@ namespace DetectorThinClient
                 if (!cbManualY.Checked) { c.yAxis().setAutoScale(); }
                 else
                 {
-                    c.yAxis().setLinearScale(double.Parse(txtLowM.Text.ToString()), double.Parse(txtHighM.Text.ToString()));
+                    c.yAxis().setLinearScale(double.Parse(txtLowM.Text), double.Parse(txtHighM.Text));
                 }
                 // The secondary axis is always auto-scaled; manual limits touch only the primary
                 // axis.
@@ -568,10 +568,10 @@ namespace DetectorThinClient
 
                 for (int i = 0; i < timestamps.Length; i++)
                 {
-                    if (EventToMarkDate.ContainsKey(timestamps[i].ToString().Trim()))
+                    if (EventToMarkDate.ContainsKey(timestamps[i].Trim()))
                     {
-                        EventToMarkDate.TryGetValue(timestamps[i].ToString().Trim(), out busyindex);
-                        ChartDirector.TextBox mark = c.xAxis().addMark(i, 0xff0000, "ID:" + busyindex);
+                        EventToMarkDate.TryGetValue(timestamps[i].Trim(), out eventId);
+                        ChartDirector.TextBox mark = c.xAxis().addMark(i, 0xff0000, "ID:" + eventId);
                         mark.setAlignment(Chart.Left);
                         mark.setFontAngle(90);
                     }
@@ -625,9 +625,9 @@ namespace DetectorThinClient
             // 30 remains the limit when the policy has no row or its P1 is NULL.
             double limit = 30;
             string[] timestamps = new string[1000000];
-            double[] datapointa = new double[1000000];
-            double[] datapointb = new double[1000000];
-            double[] datapointc = new double[1000000];
+            double[] timeToBadValues = new double[1000000];
+            double[] limitValues = new double[1000000];
+            double[] severityValues = new double[1000000];
 
             try
             {
@@ -718,30 +718,30 @@ namespace DetectorThinClient
                     if (timestamps.Length < resultscounter)
                     {
                         Array.Resize(ref timestamps, resultscounter);
-                        Array.Resize(ref datapointa, resultscounter);
-                        Array.Resize(ref datapointb, resultscounter);
-                        Array.Resize(ref datapointc, resultscounter);
+                        Array.Resize(ref timeToBadValues, resultscounter);
+                        Array.Resize(ref limitValues, resultscounter);
+                        Array.Resize(ref severityValues, resultscounter);
                     }
 
                     // These labels include seconds, and no event marks are added to this chart.
                     timestamps[resultscounter - 1] = ((DateTime)mydatareader["TimeStamp"]).ToString("yyyy/MM/dd HH:mm:ss");
                     if (mydatareader["BADDistance"] != DBNull.Value)
                     {
-                        datapointa[resultscounter - 1] = (double)mydatareader["BADDistance"];
+                        timeToBadValues[resultscounter - 1] = (double)mydatareader["BADDistance"];
                     }
-                    datapointb[resultscounter - 1] = limit;
+                    limitValues[resultscounter - 1] = limit;
                     if (mydatareader["LH"] != DBNull.Value)
                     {
-                        datapointc[resultscounter - 1] = (double)mydatareader["LH"];
+                        severityValues[resultscounter - 1] = (double)mydatareader["LH"];
                     }
                     // The label and message pump run on every row here, not every 1,000 rows.
                     lblLoadingMsg.Text = "Reading.." + timestamps[resultscounter - 1];
                     Application.DoEvents();
                 }
                 Array.Resize(ref timestamps, resultscounter);
-                Array.Resize(ref datapointa, resultscounter);
-                Array.Resize(ref datapointb, resultscounter);
-                Array.Resize(ref datapointc, resultscounter);
+                Array.Resize(ref timeToBadValues, resultscounter);
+                Array.Resize(ref limitValues, resultscounter);
+                Array.Resize(ref severityValues, resultscounter);
 
                 // Create a XYChart object. Set background color to
                 // light blue (EEEEFF), with 1 pixel 3D border effect.
@@ -758,9 +758,9 @@ namespace DetectorThinClient
                 LineLayer layer3 = c.addLineLayer();
                 c.yAxis().setTitle("Time to BAD (Min)").setAlignment(Chart.TopLeft2);
                 c.yAxis().setColors(0xcc0000, 0xcc0000, 0xcc0000);
-                layer.addDataSet(datapointa, 0x0000ff, "TimetoBAD");
-                layer2.addDataSet(datapointb, 0xcc0000, "Limit");
-                layer3.addDataSet(datapointc, 0x00FF00, "Severity");
+                layer.addDataSet(timeToBadValues, 0x0000ff, "TimetoBAD");
+                layer2.addDataSet(limitValues, 0xcc0000, "Limit");
+                layer3.addDataSet(severityValues, 0x00FF00, "Severity");
 
                 // Set the labels on the x axis.
                 c.xAxis().setLabels(timestamps);

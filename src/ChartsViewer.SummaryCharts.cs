@@ -26,19 +26,19 @@ namespace DetectorThinClient
             int dbConnIndx = -1;
             string sqlcmd;
             SqlDataReader reader = null;
-            bool saved = false;
+            bool readOk = false;
             double spotvalue;
             string varname = "";
             // Room for 100000 automatic readings in the queried window, doubled when full.
             double[] dataX1 = new double[100000];
             DateTime[] dataTime = new DateTime[100000];
-            DateTime TSET;
+            DateTime sampleTime;
             DateTime ASET;
             int index;
             List<int> indexes_approved = new List<int>();
             List<double> values_approved = new List<double>();
             string[] timelabels = new string[24];
-            double min_automatic = 0;
+            double min_manual = 0;
             double max_manual = 0;
             string chartTitle = this.cmbChartType.Text.Split('-')[1] + " ";
             try
@@ -70,8 +70,8 @@ namespace DetectorThinClient
                 lblLoadingMsg.Text = "Going to database " + owner.myDataRepository.Models[this.modelindex].Name + "...";
                 // Lets the form repaint the loading label before the blocking query runs.
                 System.Windows.Forms.Application.DoEvents();
-                saved = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
-                if (saved == false)
+                readOk = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
+                if (readOk == false)
                 {
                     MessageBox.Show("Unable to Read selected data. See log file for details");
                     this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -110,8 +110,8 @@ namespace DetectorThinClient
                 lblLoadingMsg.Text = "Going to database " + owner.myDataRepository.Models[this.modelindex].Name + "...";
                 System.Windows.Forms.Application.DoEvents();
                 reader = null;
-                saved = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
-                if (saved == false)
+                readOk = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
+                if (readOk == false)
                 {
                     MessageBox.Show("Unable to Read selected data. See log file for details");
                     this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -125,18 +125,18 @@ namespace DetectorThinClient
                     while (reader.Read())
                     {
                         if (reader[varname] == DBNull.Value) continue;
-                        TSET = Convert.ToDateTime(reader["TimeStamp"].ToString()); //Time When the Sample is Taken
+                        sampleTime = Convert.ToDateTime(reader["TimeStamp"].ToString()); //Time When the Sample is Taken
                         // A sample is matched to the first automatic reading whose date and hour
                         // equal its own, because minutes and seconds are stripped from both sides
                         // before comparing. A sample taken at 10:47:12 matches a reading at
                         // 10:03:05 on the same day, but not one at 09:59:00.
                         index = Array.FindIndex(dataTime, ele => ele.AddMinutes(-1 * ele.Minute).AddSeconds(-1 * ele.Second).CompareTo(
-                        TSET.AddMinutes(-1 * TSET.Minute).AddSeconds(-1 * TSET.Second)) == 0);
+                        sampleTime.AddMinutes(-1 * sampleTime.Minute).AddSeconds(-1 * sampleTime.Second)) == 0);
                         if (index == -1) continue;
                         // Each sample keeps its own value, so several samples in the same hour
                         // each give a point against that hour's reading.
                         values_approved.Add(Convert.ToDouble(reader[varname].ToString()));
-                        min_automatic = Math.Min(min_automatic, Convert.ToDouble(reader[varname].ToString()));
+                        min_manual = Math.Min(min_manual, Convert.ToDouble(reader[varname].ToString()));
                         max_manual = Math.Max(max_manual, Convert.ToDouble(reader[varname].ToString()));
                         indexes_approved.Add(index);
                     }
@@ -163,10 +163,10 @@ namespace DetectorThinClient
                 c.yAxis().setTitle("Manual Sample", "Arial Bold Italic", 12);
                 c.xAxis().setTitle("Automatic Sample", "Arial Bold Italic", 12);
                 c.yAxis().setAutoScale(0, 0);
-                // Both axis bounds come from the manual values. min_automatic and max_manual
+                // Both axis bounds come from the manual values. min_manual and max_manual
                 // start at 0, so the lower bound is at most -2 and the upper bound at least 2,
                 // with 0.2 steps.
-                c.yAxis().setLinearScale(min_automatic - 2, max_manual + 2, 0.2);
+                c.yAxis().setLinearScale(min_manual - 2, max_manual + 2, 0.2);
                 c.yAxis().setMargin(15);
                 // Aggiusto il titolo in base all'analisi che si fa
                 c.addTitle(chartTitle);
@@ -211,35 +211,35 @@ namespace DetectorThinClient
         /// is checked, each hour gets two boxes: the current window and the window of equal length
         /// just before it.
         /// </summary>
-        private void PressureByHour(bool makePDF)
+        private void displayAvgAndStdByHourChart(bool makePDF)
         {
             int i = 0;
             int dbConnIndx = -1;
             string sqlcmd;
             SqlDataReader reader = null;
-            bool saved = false;
+            bool readOk = false;
             TimeSpan timespan;
             string varname = "";
             List<double>[] values = new List<double>[24];
-            double[] qryValue1 = new double[24];
-            double[] qryValue2 = new double[24];
-            double[] qryValue3 = new double[24];
-            double[] qryValue4 = new double[24];
-            double[] qryValue5 = new double[24];
+            double[] boxTops = new double[24];
+            double[] maxValues = new double[24];
+            double[] minValues = new double[24];
+            double[] meanValues = new double[24];
+            double[] boxBottoms = new double[24];
             List<double>[] last_year_values = new List<double>[24];
             double[] avg_y = new double[24];
             double[] std_dev_y = new double[24];
             double[] stddev_y_prev = new double[24];
             double[] hav_y_prev = new double[24];
             double[] std_dev = new double[24];
-            int[] scatter_colors = { 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386,
+            int[] pairedBoxColors = { 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386,
             0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386,
             0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386,
             0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386,
             0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386,
             0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386,
             0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386, 0x9999ff, 0xF38386 };
-            int[] scatter_colors_safe = { 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff };
+            int[] singleBoxColors = { 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff, 0x9999ff };
             DateTime ts;
             string[] timelabels = new string[24];
             double min_y = 0;
@@ -252,11 +252,11 @@ namespace DetectorThinClient
                 if (prevperiod.Checked == true)
                 {
                     values = new List<double>[48];
-                    qryValue1 = new double[48];
-                    qryValue2 = new double[48];
-                    qryValue3 = new double[48];
-                    qryValue4 = new double[48];
-                    qryValue5 = new double[48];
+                    boxTops = new double[48];
+                    maxValues = new double[48];
+                    minValues = new double[48];
+                    meanValues = new double[48];
+                    boxBottoms = new double[48];
                     timelabels = new string[50];
                     // With a previous period, slots come in pairs with the same hour label. Slots
                     // 10 and 11 are both labelled "5".
@@ -289,8 +289,8 @@ namespace DetectorThinClient
                 }
                 lblLoadingMsg.Text = "Going to database " + owner.myDataRepository.Models[this.modelindex].Name + "...";
                 System.Windows.Forms.Application.DoEvents();
-                saved = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
-                if (saved == false)
+                readOk = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
+                if (readOk == false)
                 {
                     MessageBox.Show("Unable to Read selected data. See log file for details");
                     this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -350,8 +350,8 @@ namespace DetectorThinClient
                     }
                     lblLoadingMsg.Text = "Going to database " + owner.myDataRepository.Models[this.modelindex].Name + "...";
                     System.Windows.Forms.Application.DoEvents();
-                    saved = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
-                    if (saved == false)
+                    readOk = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
+                    if (readOk == false)
                     {
                         MessageBox.Show("Unable to Read selected data. See log file for details");
                         this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -378,27 +378,27 @@ namespace DetectorThinClient
                 {
                     if (values[i].Count > 0)
                     {
-                        qryValue2[i] = values[i].AsQueryable().Max();
-                        qryValue3[i] = values[i].AsQueryable().Min();
-                        qryValue4[i] = values[i].AsQueryable().Average();
+                        maxValues[i] = values[i].AsQueryable().Max();
+                        minValues[i] = values[i].AsQueryable().Min();
+                        meanValues[i] = values[i].AsQueryable().Average();
                         stddev = CalculateStdDev(values[i]);
                         // The box spans mean plus or minus the population standard deviation, the
                         // whiskers span min to max, and the mid mark is the mean.
-                        qryValue1[i] = qryValue4[i] + stddev;
-                        qryValue5[i] = qryValue4[i] - stddev;
+                        boxTops[i] = meanValues[i] + stddev;
+                        boxBottoms[i] = meanValues[i] - stddev;
                         // The first hour with data replaces min_y's starting 0. max_y starts
                         // at 10 and only grows, so the axis top is at least 12.
-                        if (values.Take(i).All(v => v.Count == 0) || qryValue3[i] < min_y) min_y = qryValue3[i];
-                        if (max_y == 0 || qryValue2[i] > max_y) max_y = qryValue2[i];
+                        if (values.Take(i).All(v => v.Count == 0) || minValues[i] < min_y) min_y = minValues[i];
+                        if (max_y == 0 || maxValues[i] > max_y) max_y = maxValues[i];
                     }
                     else
                     {
                         // Hours without data are drawn as a flat box at zero.
-                        qryValue4[i] = 0;
-                        qryValue1[i] = 0;
-                        qryValue5[i] = 0;
-                        qryValue2[i] = 0;
-                        qryValue3[i] = 0;
+                        meanValues[i] = 0;
+                        boxTops[i] = 0;
+                        boxBottoms[i] = 0;
+                        maxValues[i] = 0;
+                        minValues[i] = 0;
                     }
                 }
                 XYChart c = new XYChart(600, 580);
@@ -412,12 +412,12 @@ namespace DetectorThinClient
                 // Aggiusto il titolo in base all'analisi che si fa
                 c.addTitle(chartTitle);
 
-                int[] colors = scatter_colors_safe;
+                int[] colors = singleBoxColors;
                 // In previous-period mode, boxes alternate blue for current slots and red for
                 // previous slots. Otherwise all boxes are blue.
-                if (prevperiod.Checked == true) { colors = scatter_colors; }
+                if (prevperiod.Checked == true) { colors = pairedBoxColors; }
 
-                BoxWhiskerLayer layer = c.addBoxWhiskerLayer2(qryValue1, qryValue5, qryValue2, qryValue3, qryValue4, colors, 0.5);
+                BoxWhiskerLayer layer = c.addBoxWhiskerLayer2(boxTops, boxBottoms, maxValues, minValues, meanValues, colors, 0.5);
                 layer.setLineWidth(2);
 
                 theChart.Chart = c;
@@ -474,7 +474,7 @@ namespace DetectorThinClient
             int dbConnIndx = -1;
             string sqlcmd;
             SqlDataReader reader = null;
-            bool saved = false;
+            bool readOk = false;
             // Arrays are sized to all models. A model with a null name keeps a zero bar and a null
             // label.
             double[] values = new double[owner.myDataRepository.Models.Length];
@@ -482,7 +482,7 @@ namespace DetectorThinClient
             double min_y = 0;
             double max_y = 10;
             int processedmodelindex = 0;
-            double modelcount = 0;
+            double eventCount = 0;
             string chartTitle = this.cmbChartType.Text.Split('-')[1] + " ";
             try
             {
@@ -516,8 +516,8 @@ namespace DetectorThinClient
                         sqlcmd += " and cast(EventDetails as nvarchar(max)) LIKE '%TEXT_DETECTOR%' ";
                         lblLoadingMsg.Text = "Going to database " + owner.myDataRepository.Models[i].Name + "...";
                         System.Windows.Forms.Application.DoEvents();
-                        saved = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
-                        if (saved == false)
+                        readOk = owner.myDBManager.GetDataReader(sqlcmd, dbConnIndx, ref reader);
+                        if (readOk == false)
                         {
                             MessageBox.Show("Unable to Read selected data. See log file for details");
                             this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -530,11 +530,11 @@ namespace DetectorThinClient
                                 if (reader["total"] == DBNull.Value) continue;
                                 // count(*) returns a single row, so this loop body runs at most
                                 // once per model.
-                                modelcount = Convert.ToDouble(reader["total"].ToString());
-                                values[i] = modelcount;
+                                eventCount = Convert.ToDouble(reader["total"].ToString());
+                                values[i] = eventCount;
                                 labels[i] = owner.myDataRepository.Models[i].Name;
                                 // HistogramBins receives the same per-model counts as the chart.
-                                HistogramBins[i] = modelcount;
+                                HistogramBins[i] = eventCount;
                             }
                             reader.Close();
                         }

@@ -214,7 +214,7 @@ namespace DetectorThinClient
             string title = cmbChartType.Text.Split('-')[1] + " ";
             List<DateTime> times = new List<DateTime>();
             Dictionary<string, string> rulemarks = new Dictionary<string, string>();
-            string busyindex = "";
+            string eventId = "";
             try
             {
                 Cursor = Cursors.WaitCursor;
@@ -270,9 +270,9 @@ namespace DetectorThinClient
                 c.xAxis().setLabelStep(labels.Length / 5);
                 for (int i = 0; i < labels.Length; i++)
                 {
-                    if (EventToMarkDate.TryGetValue(labels[i], out busyindex))
+                    if (EventToMarkDate.TryGetValue(labels[i], out eventId))
                     {
-                        ChartDirector.TextBox mark = c.xAxis().addMark(i, 0xff0000, "ID:" + busyindex);
+                        ChartDirector.TextBox mark = c.xAxis().addMark(i, 0xff0000, "ID:" + eventId);
                         mark.setAlignment(Chart.Left);
                         mark.setFontAngle(90);
                     }
