@@ -14,7 +14,7 @@ namespace DetectorThinClient
     {
         /// <summary>
         /// Draws a 100-bin histogram of Topology over the range 0..1 from ModelMulti. yaslog
-        /// replaces each non-empty bin with its log, and makePDF then asks for a file to save the
+        /// replaces each non-empty bin with the log of its fraction + 1, and makePDF then asks for a file to save the
         /// chart in.
         /// </summary>
         private void displayBarDistributionTopologyChart(bool makePDF, bool yaslog)
@@ -38,7 +38,7 @@ namespace DetectorThinClient
             // cmbChartType.Text must contain a '-'. The text after the first dash becomes the
             // title prefix, so "A-B" gives "B ". This runs before the try block, so a missing dash
             // is not caught here.
-            string x3dtitle = cmbChartType.Text.Split('-')[1] + " ";
+            string title = cmbChartType.Text.Split('-')[1] + " ";
             try
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -181,7 +181,7 @@ namespace DetectorThinClient
                 HistogramChart.addBarLayer(histogram, 0x00FF00);
 
                 HistogramChart.xAxis().setLabels(labels1);
-                HistogramChart.addTitle(x3dtitle + " Topology");
+                HistogramChart.addTitle(title + " Topology");
 
                 theChart.Chart = HistogramChart;
                 // The image map gives each bar a tooltip with its x label and value.
@@ -232,7 +232,7 @@ namespace DetectorThinClient
             int index;
             double dvalue;
 
-            string x3dtitle = cmbChartType.Text.Split('-')[1] + " ";
+            string title = cmbChartType.Text.Split('-')[1] + " ";
             try
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -333,7 +333,7 @@ namespace DetectorThinClient
                 HistogramChart.addBarLayer(histogram, 0x00FF00);
 
                 HistogramChart.xAxis().setLabels(labels1);
-                HistogramChart.addTitle(x3dtitle + " of Distance");
+                HistogramChart.addTitle(title + " of Distance");
 
                 theChart.Chart = HistogramChart;
                 theChart.ImageMap = HistogramChart.getHTMLImageMap("clickable", "",
@@ -380,7 +380,7 @@ namespace DetectorThinClient
             int index;
             double dvalue;
 
-            string x3dtitle = cmbChartType.Text.Split('-')[1] + " ";
+            string title = cmbChartType.Text.Split('-')[1] + " ";
             try
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -479,7 +479,7 @@ namespace DetectorThinClient
                 HistogramChart.addBarLayer(histogram, 0x00FF00);
 
                 HistogramChart.xAxis().setLabels(labels1);
-                HistogramChart.addTitle(x3dtitle + "Dynamic Change");
+                HistogramChart.addTitle(title + "Dynamic Change");
 
                 theChart.Chart = HistogramChart;
                 theChart.ImageMap = HistogramChart.getHTMLImageMap("clickable", "",
@@ -529,13 +529,13 @@ namespace DetectorThinClient
             double[] d = new double[1000000];
 
             string[] selectedVars = new string[2];
-            double[] xlowbound = new double[2];
-            double[] yupbound = new double[2];
+            double[] lowLimits = new double[2];
+            double[] highLimits = new double[2];
             double mind, maxd;
             mind = Double.MaxValue;
             maxd = Double.MinValue;
 
-            string x3dtitle = cmbChartType.Text.Split('-')[1] + " ";
+            string title = cmbChartType.Text.Split('-')[1] + " ";
             try
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -578,10 +578,10 @@ namespace DetectorThinClient
                         for (int i = 0; i < owner.myDataRepository.Models[this.modelindex].Variables.Length; i++)
                         {
                             if (owner.myDataRepository.Models[this.modelindex].Variables[i].Name != null && selectedVars[k] != null)
-                                if (selectedVars[k].ToString().Trim().Equals(owner.myDataRepository.Models[this.modelindex].Variables[i].Name.Trim().ToString()))
+                                if (selectedVars[k].Trim().Equals(owner.myDataRepository.Models[this.modelindex].Variables[i].Name.Trim()))
                                 {
-                                    xlowbound[k] = owner.myDataRepository.Models[this.modelindex].Variables[i].UserLow;
-                                    yupbound[k] = owner.myDataRepository.Models[this.modelindex].Variables[i].UserHigh;
+                                    lowLimits[k] = owner.myDataRepository.Models[this.modelindex].Variables[i].UserLow;
+                                    highLimits[k] = owner.myDataRepository.Models[this.modelindex].Variables[i].UserHigh;
                                 }
                         }
                     }
@@ -662,7 +662,7 @@ namespace DetectorThinClient
                     if (d[i] < mind) mind = d[i];
                     if (d[i] > maxd) maxd = d[i];
                 }
-                c.addTitle(x3dtitle);
+                c.addTitle(title);
                 
               
                 theChart.Chart = c;
@@ -706,10 +706,10 @@ namespace DetectorThinClient
             double[] d = new double[1000000];
 
             string[] selectedVars = new string[2];
-            double[] xlowbound = new double[2];
-            double[] yupbound = new double[2];
+            double[] lowLimits = new double[2];
+            double[] highLimits = new double[2];
 
-            string x3dtitle = cmbChartType.Text.Split('-')[1] + " ";
+            string title = cmbChartType.Text.Split('-')[1] + " ";
             try
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -744,10 +744,10 @@ namespace DetectorThinClient
                         for (int i = 0; i < owner.myDataRepository.Models[this.modelindex].Variables.Length; i++)
                         {
                             if (owner.myDataRepository.Models[this.modelindex].Variables[i].Name != null && selectedVars[k] != null)
-                                if (selectedVars[k].ToString().Trim().Equals(owner.myDataRepository.Models[this.modelindex].Variables[i].Name.Trim().ToString()))
+                                if (selectedVars[k].Trim().Equals(owner.myDataRepository.Models[this.modelindex].Variables[i].Name.Trim()))
                                 {
-                                    xlowbound[k] = owner.myDataRepository.Models[this.modelindex].Variables[i].UserLow;
-                                    yupbound[k] = owner.myDataRepository.Models[this.modelindex].Variables[i].UserHigh;
+                                    lowLimits[k] = owner.myDataRepository.Models[this.modelindex].Variables[i].UserLow;
+                                    highLimits[k] = owner.myDataRepository.Models[this.modelindex].Variables[i].UserHigh;
                                 }
                         }
                     }
@@ -823,7 +823,7 @@ namespace DetectorThinClient
                 ColorAxis cAxis = c.setColorAxis(550, 40, 7, 400, 6);
                 
                 
-                c.addTitle(x3dtitle);
+                c.addTitle(title);
 
                 theChart.Chart = c;
                 owner.myDBManager.FreeDBConn(dbconnection);

@@ -36,7 +36,7 @@ namespace DetectorThinClient
             double FreeCL = 0;
             double TotalCL = 0;
             double Turbidity = 0;
-            string[] CE_value = new string[5];
+            string[] rowValues = new string[5];
 
             try
             {
@@ -60,41 +60,41 @@ namespace DetectorThinClient
                     {
                         // A fresh array for each row means a NULL column shows as an empty cell
                         // rather than text carried over from the previous row.
-                        CE_value = new string[5];
+                        rowValues = new string[5];
 
                         if (reader["TimeStamp"] != DBNull.Value)
                         {
                             mydate = (DateTime)reader["TimeStamp"];
-                            CE_value[0] = mydate.ToString("yyyy/MM/dd HH:mm:ss");
+                            rowValues[0] = mydate.ToString("yyyy/MM/dd HH:mm:ss");
                         }
 
                         if (reader["SampleCount"] != DBNull.Value)
                         {
                             SampleCount = (int)reader["SampleCount"];
                             // This pads to three digits, so a count of 7 shows as "007".
-                            CE_value[1] = SampleCount.ToString("000");
+                            rowValues[1] = SampleCount.ToString("000");
                         }
                         if (reader["FreeCL"] != DBNull.Value)
                         {
                             FreeCL = (double)reader["FreeCL"];
 
-                            CE_value[2] =  FreeCL.ToString("0.00");
+                            rowValues[2] =  FreeCL.ToString("0.00");
                         }
 
                         if (reader["TotalCL"] != DBNull.Value)
                         {
                             TotalCL = (double)reader["TotalCL"];
 
-                            CE_value[3] =  TotalCL.ToString("0.00");
+                            rowValues[3] =  TotalCL.ToString("0.00");
                         }
 
                         if (reader["Turbidity"] != DBNull.Value)
                         {
                             Turbidity = (double)reader["Turbidity"];
                             // "0.00" always shows two decimals, so 1.5 shows as "1.50".
-                            CE_value[4] = Turbidity.ToString("0.00");
+                            rowValues[4] = Turbidity.ToString("0.00");
                         }
-                        dgSamples.Rows.Add(CE_value);
+                        dgSamples.Rows.Add(rowValues);
                     }
                 }
                 reader.Close();
@@ -290,8 +290,8 @@ namespace DetectorThinClient
                 // The item text is comma-separated and its second field is the ModelEvents Id. A
                 // missing or non-numeric field throws, and the failure is logged.
                 string s = lstEvents.CheckedItems[0].ToString();
-                string[] res1 = s.Split(new char[] { ',' });
-                modeleventid = int.Parse(res1[1].Trim());
+                string[] fields = s.Split(new char[] { ',' });
+                modeleventid = int.Parse(fields[1].Trim());
 
                 qry = "select * from ModelEvents where Id = " + modeleventid.ToString();
                 dbc = owner.myDBManager.GetFreeDBConn("getmodeleventdata" , modelname);
@@ -310,13 +310,13 @@ namespace DetectorThinClient
                             UserClassification = dr["UserClassification"].ToString();
                             userText = dr["UserDetails"].ToString();
 
-                            string res_s = dr["EventGroupClassification"].ToString();
+                            string groupText = dr["EventGroupClassification"].ToString();
 
                             // A NULL column turns into "" through ToString, so the group stays 0.
                             // Enum.Parse accepts either a member name or a numeric string.
-                            if (!res_s.Equals(""))
+                            if (!groupText.Equals(""))
                             {
-                                EventGroupClassification = (int)Enum.Parse(typeof(Definitions.EventGroupClassification), res_s);
+                                EventGroupClassification = (int)Enum.Parse(typeof(Definitions.EventGroupClassification), groupText);
                             }
 
                            EventUserDetails = dr["UserDetails"].ToString(); 
@@ -486,7 +486,7 @@ namespace DetectorThinClient
                     if (lstEvents.GetItemChecked(i))
                     {
                         res = lstEvents.Items[i].ToString().Split(new char[] { ',' });
-                        EventToMarkDate.Add(res[0].ToString().Trim(), res[1].ToString().Trim());
+                        EventToMarkDate.Add(res[0].Trim(), res[1].Trim());
                     }
                 }
             }
@@ -526,15 +526,15 @@ namespace DetectorThinClient
         /// Some parameters share a colour: ph and diso2 are both Fuchsia, and chlorine and freecl
         /// are both DarkGreen.
         /// </summary>
-        private System.Drawing.Color getColor(string colorName, int _defaultcolor)
+        private System.Drawing.Color getColor(string semanticName, int _defaultcolor)
         {
             Color retColor = Color.Black;
             // This runs outside the try, so a null name throws to the caller instead of returning
             // Black.
-            string colorfullword = colorName.ToLower();
+            string lowerName = semanticName.ToLower();
             try
             {
-                switch (colorfullword)
+                switch (lowerName)
                 {
                     case "ph":
                         retColor = Color.Fuchsia;
