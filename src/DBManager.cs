@@ -92,8 +92,7 @@ namespace DetectorThinClient
         {
             try
             {
-                SqlCommand cmd = command(sql, connIndex, parameters);
-                reader = cmd.ExecuteReader();
+                reader = command(sql, connIndex, parameters).ExecuteReader();
                 readers[connIndex] = reader;
                 return true;
             }

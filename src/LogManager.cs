@@ -8,7 +8,7 @@ namespace DetectorThinClient
     /// </summary>
     public class LogManager
     {
-        public const string LogFolder = "C:\\DetectorThinClient\\Logs\\";
+        public const string LogFolder = Program.RootFolder + "Logs\\";
         private readonly object fileLock = new object();
 
         public void AddLine2LogFile(string message, string className, string methodName, int level, string threadName)

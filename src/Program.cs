@@ -145,7 +145,7 @@ namespace DetectorThinClient
         private static int alarmLevel(string alarmStatus)
         {
             int level;
-            return int.TryParse(alarmStatus, out level) && level >= 1 && level <= 3 ? level : 0;
+            return int.TryParse(alarmStatus, out level) && level >= (int)EventSeverityLevel.Low && level <= (int)EventSeverityLevel.High ? level : 0;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace DetectorThinClient
             {
                 strError = error.Message;
                 if (con != null) con.Close();
-                owner.myLogManager.AddLine2LogFile(error.Message.ToString(), this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
+                owner.myLogManager.AddLine2LogFile(error.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
             }
         }
     }

@@ -58,7 +58,7 @@ namespace DetectorThinClient
             }
             catch (Exception error)
             {
-                owner.myLogManager.AddLine2LogFile(error.Message.ToString(), this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
+                owner.myLogManager.AddLine2LogFile(error.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
             }
         }
 
@@ -133,7 +133,7 @@ namespace DetectorThinClient
             }
             catch (Exception error)
             {
-                owner.myLogManager.AddLine2LogFile(error.Message.ToString(), this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
+                owner.myLogManager.AddLine2LogFile(error.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
                 return null;
             }
         }
@@ -156,7 +156,7 @@ namespace DetectorThinClient
             }
             catch (Exception error)
             {
-                owner.myLogManager.AddLine2LogFile(error.Message.ToString(), this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
+                owner.myLogManager.AddLine2LogFile(error.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
             }
         }
 
@@ -171,7 +171,7 @@ namespace DetectorThinClient
             }
             catch (Exception error)
             {
-                owner.myLogManager.AddLine2LogFile(error.Message.ToString(), this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
+                owner.myLogManager.AddLine2LogFile(error.Message, this.GetType().Name, System.Reflection.MethodInfo.GetCurrentMethod().Name, 4, "");
             }
         }
     }

@@ -28,7 +28,7 @@ namespace DetectorThinClient
                 {
                     ModelProperties model = owner.myDataRepository.Models[i];
                     if (model.Name == null || model.AlarmStatus == "5") continue;
-                    string severity = ((EventSeverityLevel)Enum.Parse(typeof(EventSeverityLevel), model.AlarmStatus)).ToString();
+                    string severity = Enum.Parse(typeof(EventSeverityLevel), model.AlarmStatus).ToString();
                     MDEventClient ev = new MDEventClient(owner, model.Name, i);
                     if (ev.EventAlarmDetailsList.Length == 0) dgAlarms.Rows.Add(model.Name, severity);
                     foreach (EventAlarmDetails alarm in ev.EventAlarmDetailsList)

@@ -849,7 +849,7 @@ namespace DetectorThinClient
                         row1[0] = Enum.GetName(typeof(ModelStatus), owner.myDataRepository.Models[i].Status);
                         row1[1] = owner.myDataRepository.Models[i].Name.ToString();
                         row1[2] = owner.myDataRepository.Models[i].LastRecordTimeStamp.ToString("yyyy/MM/dd HH:mm:ss");
-                        row1[3] = ((EventSeverityLevel)Enum.Parse(typeof(EventSeverityLevel), owner.myDataRepository.Models[i].AlarmStatus.ToString())).ToString();
+                        row1[3] = Enum.Parse(typeof(EventSeverityLevel), owner.myDataRepository.Models[i].AlarmStatus.ToString()).ToString();
                         row1[4] = owner.myDataRepository.Models[i].Description;
                         dgModels.Rows.Add(row1);
                         switch (owner.myDataRepository.Models[i].AlarmStatus)

@@ -15,7 +15,7 @@ namespace DetectorThinClient
     public partial class frmServerReports : Form
     {
         private Program owner;
-        private const string ReportFile = "C:\\DetectorThinClient\\Alarms\\Report.html";
+        private const string ReportFile = Program.RootFolder + "Alarms\\Report.html";
 
         public frmServerReports(Program obj, int mode)
         {
@@ -39,7 +39,7 @@ namespace DetectorThinClient
                     List<string> alarms = new List<string>();
                     foreach (EventAlarmDetails alarm in ev.EventAlarmDetailsList) alarms.Add(WebUtility.HtmlEncode(alarm.Description));
                     html += "\n<tr><td>" + WebUtility.HtmlEncode(model.Name) + "</td><td>" + Enum.GetName(typeof(ModelStatus), model.Status) +
-                        "</td><td>" + ((EventSeverityLevel)Enum.Parse(typeof(EventSeverityLevel), model.AlarmStatus)).ToString() +
+                        "</td><td>" + Enum.Parse(typeof(EventSeverityLevel), model.AlarmStatus).ToString() +
                         "</td><td>" + (ev.TriggerTimeStamp.Year > 1950 ? ev.TriggerTimeStamp.ToString("yyyy/MM/dd HH:mm:ss") : "") +
                         "</td><td>" + string.Join("<br>", alarms) + "</td></tr>";
                 }

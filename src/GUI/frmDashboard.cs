@@ -19,7 +19,7 @@ namespace DetectorThinClient.GUI
                 owner.myDataRepository.getVarScemanticName(modelIndex, "");
                 ModelProperties model = owner.myDataRepository.Models[modelIndex];
                 lblStatus.Text = "Status: " + Enum.GetName(typeof(ModelStatus), model.Status);
-                lblAlarm.Text = "Alarm status: " + ((EventSeverityLevel)Enum.Parse(typeof(EventSeverityLevel), model.AlarmStatus)).ToString();
+                lblAlarm.Text = "Alarm status: " + Enum.Parse(typeof(EventSeverityLevel), model.AlarmStatus).ToString();
                 lblLastRecord.Text = "Last record: " + model.LastRecordTimeStamp.ToString("yyyy/MM/dd HH:mm:ss");
                 foreach (ModelVariable v in model.Variables)
                     if (v.VarRole != 0)

@@ -25,9 +25,9 @@ namespace DetectorThinClient.GUI.General
         /// </summary>
         public void get_data_once()
 		{
-            int tempDBInd0 = -1;
+            int conn = -1;
             SqlDataReader dReader = null;
-			string str0 = "Select * from ModelsList with(nolock) where ModelStatus > 0 order by Domain asc, modelname asc";
+			string sql = "Select * from ModelsList with(nolock) where ModelStatus > 0 order by Domain asc, modelname asc";
 			string temp_modelName, temp_alarm;
             int tempModelIndex = -1;
             string varName = "";
@@ -38,10 +38,10 @@ namespace DetectorThinClient.GUI.General
                 // update models list
                 owner.mySQLManager.UpdateModelsStatus();
                 // update alarms
-                tempDBInd0 = owner.myDBManager.GetFreeDBConn("getModelAlarmsStatus", "MindsetDetectorSystem");
-                if (tempDBInd0 != -1)
+                conn = owner.myDBManager.GetFreeDBConn("getModelAlarmsStatus", DBManager.DefaultCatalog);
+                if (conn != -1)
                 {
-                    if (owner.myDBManager.GetDataReader(str0, tempDBInd0, ref dReader))
+                    if (owner.myDBManager.GetDataReader(sql, conn, ref dReader))
                     {
                         if (dReader != null)
                         {
@@ -74,23 +74,23 @@ namespace DetectorThinClient.GUI.General
                         }
                     }
                     // The connection is released only when one was obtained; on an exception the
-                    // catch block releases whichever index tempDBInd0 held last.
-                    owner.myDBManager.FreeDBConn(tempDBInd0);
+                    // catch block releases whichever index conn held last.
+                    owner.myDBManager.FreeDBConn(conn);
                 }
 
                 // update models data
-                str0 = "select top 1 * from ModelData order by TimeStamp desc";
+                sql = "select top 1 * from ModelData order by TimeStamp desc";
                 for (int j = 0; j < owner.myDataRepository.Models.Length; j++)
                 {
                     // Models without a name are skipped because their connection label and
                     // database name are built from Name.
                     if (owner.myDataRepository.Models[j].Name != null)
                     {// if the model is not found in Models list (there isnt config file), null exception is thrown
-                        tempDBInd0 = owner.myDBManager.GetFreeDBConn("GETMODELLASTDATA_" + owner.myDataRepository.Models[j].Name, owner.myDataRepository.Models[j].Name);
-                        if (tempDBInd0 != -1)
+                        conn = owner.myDBManager.GetFreeDBConn("GETMODELLASTDATA_" + owner.myDataRepository.Models[j].Name, owner.myDataRepository.Models[j].Name);
+                        if (conn != -1)
                         {
                             dReader = null;
-                            if (owner.myDBManager.GetDataReader(str0, tempDBInd0, ref dReader))
+                            if (owner.myDBManager.GetDataReader(sql, conn, ref dReader))
                             {
                                 if (dReader != null)
                                 {
@@ -133,7 +133,7 @@ namespace DetectorThinClient.GUI.General
                                     }
                                 }
                             }
-                            owner.myDBManager.FreeDBConn(tempDBInd0);
+                            owner.myDBManager.FreeDBConn(conn);
                         }
                     }
                 }
@@ -154,7 +154,7 @@ namespace DetectorThinClient.GUI.General
             }
 			catch (Exception exc)
 			{
-                owner.myDBManager.FreeDBConn(tempDBInd0);
+                owner.myDBManager.FreeDBConn(conn);
                 owner.myLogManager.AddLine2LogFile(exc.Message, GetType().Name, MethodBase.GetCurrentMethod().Name, 4, Thread.CurrentThread.Name);
             }
         }
@@ -164,9 +164,9 @@ namespace DetectorThinClient.GUI.General
         /// </summary>
         public void get_data()
 		{
-            int tempDBInd0 = -1;
+            int conn = -1;
             SqlDataReader dReader = null;
-			string str0 = "Select * from ModelsList with(nolock) where ModelStatus > 0 order by Domain asc, modelname asc";
+			string alarmsQuery = "Select * from ModelsList with(nolock) where ModelStatus > 0 order by Domain asc, modelname asc";
 			string temp_modelName, temp_alarm;
             int tempModelIndex = -1;
             string varName = "";
@@ -179,10 +179,10 @@ namespace DetectorThinClient.GUI.General
                     // update models list
                     owner.mySQLManager.UpdateModelsStatus();
                     // update alarms
-                    tempDBInd0 = owner.myDBManager.GetFreeDBConn("getModelAlarmsStatus", "MindsetDetectorSystem");
-                    if (tempDBInd0 != -1)
+                    conn = owner.myDBManager.GetFreeDBConn("getModelAlarmsStatus", DBManager.DefaultCatalog);
+                    if (conn != -1)
                     {
-                        if (owner.myDBManager.GetDataReader(str0, tempDBInd0, ref dReader))
+                        if (owner.myDBManager.GetDataReader(alarmsQuery, conn, ref dReader))
                         {
                             if (dReader != null)
                             {
@@ -208,20 +208,20 @@ namespace DetectorThinClient.GUI.General
                                 }
                             }
                         }
-                        owner.myDBManager.FreeDBConn(tempDBInd0);
+                        owner.myDBManager.FreeDBConn(conn);
                     }
 
                     // update models data
-                    string str1 = "select top 1 * from ModelData order by TimeStamp desc";
+                    string lastDataQuery = "select top 1 * from ModelData order by TimeStamp desc";
                     for (int j = 0; j < owner.myDataRepository.Models.Length; j++)
                     {
                         if (owner.myDataRepository.Models[j].Name != null)
                         {// if the model is not found in Models list (there isnt config file), null exception is thrown
-                            tempDBInd0 = owner.myDBManager.GetFreeDBConn("GETMODELLASTDATA_" + owner.myDataRepository.Models[j].Name, owner.myDataRepository.Models[j].Name);
-                            if (tempDBInd0 != -1)
+                            conn = owner.myDBManager.GetFreeDBConn("GETMODELLASTDATA_" + owner.myDataRepository.Models[j].Name, owner.myDataRepository.Models[j].Name);
+                            if (conn != -1)
                             {
                                 dReader = null;
-                                if (owner.myDBManager.GetDataReader(str1, tempDBInd0, ref dReader))
+                                if (owner.myDBManager.GetDataReader(lastDataQuery, conn, ref dReader))
                                 {
                                     if (dReader != null)
                                     {
@@ -254,7 +254,7 @@ namespace DetectorThinClient.GUI.General
                                         }
                                     }
                                 }
-                                owner.myDBManager.FreeDBConn(tempDBInd0);
+                                owner.myDBManager.FreeDBConn(conn);
                             }
                         }
                     }
@@ -280,7 +280,7 @@ namespace DetectorThinClient.GUI.General
 			catch (Exception exc)
 			{
                 owner.FromRepo = false;
-                owner.myDBManager.FreeDBConn(tempDBInd0);
+                owner.myDBManager.FreeDBConn(conn);
                 owner.myLogManager.AddLine2LogFile(exc.Message, GetType().Name, MethodBase.GetCurrentMethod().Name, 4, Thread.CurrentThread.Name);
             }
         }
