@@ -14,8 +14,8 @@ namespace DetectorThinClient
     {
         /// <summary>
         /// Draws a 100-bin histogram of Topology over the range 0..1 from ModelMulti. yaslog
-        /// replaces each non-empty bin with the log of its fraction + 1, and makePDF then asks for a file to save the
-        /// chart in.
+        /// replaces each non-empty bin with the log of its fraction + 1, and makePDF then asks for
+        /// a file to save the chart in.
         /// </summary>
         private void displayBarDistributionTopologyChart(bool makePDF, bool yaslog)
         {          
